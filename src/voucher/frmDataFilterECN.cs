@@ -1,0 +1,58 @@
+using System;
+using System.Windows.Forms;
+using PELDERIX.Form;
+using PELDERIX.Form.Control;
+using PELDERIX.Global;
+using SmRightsLib;
+
+namespace voucher
+{
+    public partial class frmDataFilterECN : FAForm
+    {
+        public int _check = 0;
+        public frmDataFilterECN()
+        {
+            InitializeComponent();
+        }
+
+        private void frmDataFilter_Load(object sender, EventArgs e)
+        {
+            txtMa_dvcs.Value = Session.DfUnit;
+            txtNgay_Ct1.Value = voucher.ngay_ct_loc;
+            string branch = VoucherRights.GetBranchRights();
+            string filterBranch = "inlist(ma_dvcs,'" + branch + "')";
+
+            // Each lookup links a code box to its name label. The fourth argument filters rows of
+            // the named table. For workshops, only rows with bp_me_yn = 1 are offered.
+            new LookUpLib((FATextBox)txtMa_dvcs, (FALabel)lblTen_dvcs, false, true, "1=1", "dmdvcs");
+            new LookUpLib((FATextBox)txtMa_phan_xuong, (FALabel)lblTen_phan_xuong, false, true, "bp_me_yn = 1", "dmbp");
+            new LookUpLib((FATextBox)txtMa_kho, (FALabel)lblTen_kho, false, true, "1 = 1", "dmkho");
+
+            this.Text = PELDERIX.Global.Message.Str("925");
+
+            // This resets the flag on every load, so a reopened dialog does not report a stale
+            // confirmation.
+            _check = 0;
+        }
+
+
+
+        private void btnOk_Click(object sender, EventArgs e)
+        {
+                // The warehouse code is required. Without it the dialog stays open and _check
+                // stays 0.
+                if (PELDERIX.Global.Public.Get_String(txtMa_kho.Value) == "")
+                {
+                    PELDERIX.Global.Msg.Alert("Bạn chưa chọn mã kho!");
+                }
+                else
+                {
+                    // Callers read _check = 1 after Close to know the filter was confirmed.
+                    // Closing any other way leaves it 0.
+                    _check = 1;
+                    this.Close();
+                }
+        }
+
+    }
+}
