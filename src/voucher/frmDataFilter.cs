@@ -1,17 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Windows.Forms;
 using FA.Global;
 using C1.Win.C1Input;
-using FA.BO;
-using FA.DB;
 using FA.Form;
 using FA.Form.Control;
-using FA.Documents;
-using FA.Classes;
-using FA.Domain;
-using FA.Global.Lib;
 namespace voucher
 {
     public class frmDataFilter : FAForm 

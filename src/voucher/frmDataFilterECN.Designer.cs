@@ -2,35 +2,35 @@ namespace voucher
 {
     partial class frmDataFilterECN
     {
-        private PELDERIX.Form.Control.FAGroupBox faGroupBox1;
-        private PELDERIX.Form.Control.FALabel faLabel2;
-        public PELDERIX.Form.Control.FATextBox txtMa_dvcs;
-        private PELDERIX.Form.Control.FALabel faLabel24;
-        private PELDERIX.Form.Control.FALabel lblTen_dvcs;
-        public PELDERIX.Form.Control.FATextBox txtMa_phan_xuong;
-        private PELDERIX.Form.Control.FALabel faLabel1;
-        private PELDERIX.Form.Control.FALabel lblTen_phan_xuong;
-        public PELDERIX.Form.Control.FATextBox txtMa_kho;
-        public PELDERIX.Form.Control.FALabel faLabel3;
-        public PELDERIX.Form.Control.FADateTime txtNgay_Ct1;
-        private PELDERIX.Form.Control.FALabel lblTen_kho;
-        private PELDERIX.Form.Control.FAButton btnOk;
+        private FA.Form.Control.FAGroupBox faGroupBox1;
+        private FA.Form.Control.FALabel faLabel2;
+        public FA.Form.Control.FATextBox txtMa_dvcs;
+        private FA.Form.Control.FALabel faLabel24;
+        private FA.Form.Control.FALabel lblTen_dvcs;
+        public FA.Form.Control.FATextBox txtMa_phan_xuong;
+        private FA.Form.Control.FALabel faLabel1;
+        private FA.Form.Control.FALabel lblTen_phan_xuong;
+        public FA.Form.Control.FATextBox txtMa_kho;
+        public FA.Form.Control.FALabel faLabel3;
+        public FA.Form.Control.FADateTime txtNgay_Ct1;
+        private FA.Form.Control.FALabel lblTen_kho;
+        private FA.Form.Control.FAButton btnOk;
 
         private void InitializeComponent()
         {
-            this.faGroupBox1 = new PELDERIX.Form.Control.FAGroupBox();
-            this.lblTen_kho = new PELDERIX.Form.Control.FALabel();
-            this.txtMa_kho = new PELDERIX.Form.Control.FATextBox();
-            this.faLabel3 = new PELDERIX.Form.Control.FALabel();
-            this.txtMa_phan_xuong = new PELDERIX.Form.Control.FATextBox();
-            this.faLabel1 = new PELDERIX.Form.Control.FALabel();
-            this.lblTen_phan_xuong = new PELDERIX.Form.Control.FALabel();
-            this.faLabel2 = new PELDERIX.Form.Control.FALabel();
-            this.btnOk = new PELDERIX.Form.Control.FAButton();
-            this.txtMa_dvcs = new PELDERIX.Form.Control.FATextBox();
-            this.faLabel24 = new PELDERIX.Form.Control.FALabel();
-            this.lblTen_dvcs = new PELDERIX.Form.Control.FALabel();
-            this.txtNgay_Ct1 = new PELDERIX.Form.Control.FADateTime();
+            this.faGroupBox1 = new FA.Form.Control.FAGroupBox();
+            this.lblTen_kho = new FA.Form.Control.FALabel();
+            this.txtMa_kho = new FA.Form.Control.FATextBox();
+            this.faLabel3 = new FA.Form.Control.FALabel();
+            this.txtMa_phan_xuong = new FA.Form.Control.FATextBox();
+            this.faLabel1 = new FA.Form.Control.FALabel();
+            this.lblTen_phan_xuong = new FA.Form.Control.FALabel();
+            this.faLabel2 = new FA.Form.Control.FALabel();
+            this.btnOk = new FA.Form.Control.FAButton();
+            this.txtMa_dvcs = new FA.Form.Control.FATextBox();
+            this.faLabel24 = new FA.Form.Control.FALabel();
+            this.lblTen_dvcs = new FA.Form.Control.FALabel();
+            this.txtNgay_Ct1 = new FA.Form.Control.FADateTime();
             this.faGroupBox1.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.lblTen_kho)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.txtMa_kho)).BeginInit();

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
-using PELDERIX.Form;
-using PELDERIX.Form.Control;
-using PELDERIX.Global;
+using FA.Form;
+using FA.Form.Control;
+using FA.Global;
 using SmRightsLib;
 
 namespace voucher
@@ -28,7 +28,7 @@ namespace voucher
             new LookUpLib((FATextBox)txtMa_phan_xuong, (FALabel)lblTen_phan_xuong, false, true, "bp_me_yn = 1", "dmbp");
             new LookUpLib((FATextBox)txtMa_kho, (FALabel)lblTen_kho, false, true, "1 = 1", "dmkho");
 
-            this.Text = PELDERIX.Global.Message.Str("925");
+            this.Text = FA.Global.Message.Str("925");
 
             // This resets the flag on every load, so a reopened dialog does not report a stale
             // confirmation.
@@ -41,9 +41,9 @@ namespace voucher
         {
                 // The warehouse code is required. Without it the dialog stays open and _check
                 // stays 0.
-                if (PELDERIX.Global.Public.Get_String(txtMa_kho.Value) == "")
+                if (FA.Global.Public.Get_String(txtMa_kho.Value) == "")
                 {
-                    PELDERIX.Global.Msg.Alert("Bạn chưa chọn mã kho!");
+                    FA.Global.Msg.Alert("Bạn chưa chọn mã kho!");
                 }
                 else
                 {

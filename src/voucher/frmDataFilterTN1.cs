@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using C1.Win.C1FlexGrid;
 using FA.Form;
-using FA.Util;
-using FA.Util.Data;
 
 namespace voucher
 {

@@ -10,8 +10,6 @@ using solib;
 
 using FA.Global;
 using FA.Form.Control;
-using FA.Classlib;
-using smCTlib;
 using Npgsql;
 using Processlib;
 using C1.Win.C1Input;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using FA.Form.Control;
 using System.Data.OleDb;
 using Npgsql;
-using smctlib;
 using System.Drawing.Drawing2D;
 
 namespace voucher

@@ -15,7 +15,6 @@ using System;
     using C1.Win.C1Input;
     using C1.Win.C1List;
     using FA;
-    using FA.Detail.Grid;
     using FA.Global;
     using PELDERIX.Data;
     using PELDERIX.Business;

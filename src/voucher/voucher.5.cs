@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Data;
 using voucherlib;
 using Npgsql;
-using FA.Const;
 using C1.Win.C1FlexGrid;
 using FA.Global;
 using FA.Form.Control;

@@ -15,12 +15,8 @@ using C1.Win.C1Input;
 
 namespace voucher
 {
-    public class voucher :FAForm
+    public partial class voucher :FAForm
     {
-        public static VoucherDefault df;
-        public FATextBox txtMa_kh;
-        private FACombo txtStatus;
-        private FACombo cboAction;
 
         /// <summary>
         /// Doubles single quotes so a value can sit inside a quoted SQL literal. Null becomes an

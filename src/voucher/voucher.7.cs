@@ -9,10 +9,7 @@ using PELDERIX.Business;
 using FA.Form;
 using FA.Form.Control;
 using FA.Global;
-using Listlib;
 using voucherlib;
-using LookUplib;
-using FA.Form.UC;
 using Global = FA.Global;
 
 #endregion

@@ -3,11 +3,7 @@ using System.Net.NetworkInformation;
 using System.Management;
 using Microsoft.Win32;
 using FA.Global;
-using FA.Report;
 using voucherlib;
-using LookUp;
-using Listlib;
-using Select;
 
 
 namespace voucher

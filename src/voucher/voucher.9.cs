@@ -2,17 +2,12 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using FA.Form.Control;
-using DBindings;
 using Global = FA.Global;
 
 namespace voucher
 {
-	public class voucher : FA.Form.Control.FAForm
+	public partial class voucher : FA.Form.Control.FAForm
 	{
-
-		private System.ComponentModel.IContainer components;
-
-        private FACombo cboAction;
 
         /// <summary>
         /// Doubles single quotes so a value can sit inside a quoted SQL literal; null becomes an
@@ -177,8 +172,6 @@ namespace voucher
         {
 
         }
-        private FALabel txtTen_phan_xuong;
-        public FATextBox txtma_phan_xuong;
         private void txtma_phan_xuong_Validated(object sender, EventArgs e)
         {
             // Ignored while the voucher is still loading, so filling the field does not open a
@@ -231,7 +224,6 @@ namespace voucher
             // map the column with the DataTable
             grid.Cols[column].DataMap = new C1.Win.C1FlexGrid.MultiColumnDictionary(dtect, "id", new string[] { "name" }, 0);
         }
-        private FATextBox txtEcn_yn;
         private void txtEcn_yn_Validated(object sender, EventArgs e)
         {
             // Skipped in mode 'U'. The new flag is read from the header row, not the text box, so

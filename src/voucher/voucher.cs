@@ -91,7 +91,6 @@ namespace voucher
         private FATextBox txtEcn_yn;
         private FALabel faLabel12;
         private FALabel faLabel9;
-        public static string so_ct_loc;
 
         private void voucher_Load(object sender, System.EventArgs e)
         {

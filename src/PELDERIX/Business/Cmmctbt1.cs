@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using FA.Global;
+using Global = FA.Global;
 using PELDERIX.Data;
 
 namespace PELDERIX.Business

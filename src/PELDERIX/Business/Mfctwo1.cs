@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using FA.Global;
+using Global = FA.Global;
 using PELDERIX.Data;
 using Npgsql;
 using PELDERIX.Business;

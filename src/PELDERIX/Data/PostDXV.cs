@@ -15,7 +15,7 @@ namespace PELDERIX.Data
             // A null voucher ID becomes an empty string. Single quotes are doubled so the ID stays
             // inside the SQL string literal.
             string voucherId = (Convert.ToString(voucherlib.voucherlib.curVoucherID) ?? "").Replace("'", "''");
-            PELDERIX.Global.Sql.SQLExecute(PELDERIX.Global.Public.cn, $"SELECT postdxv('{voucherId}')");
+            FA.Global.Sql.SQLExecute(FA.Global.Public.cn, $"SELECT postdxv('{voucherId}')");
         }
     }
 }
