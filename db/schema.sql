@@ -201,9 +201,9 @@ CREATE TABLE dmmagd (                      -- transaction types per voucher type
     PRIMARY KEY (ma_ct, ma_gd)
 );
 
--- Transaction-type lookup (voucher.7.cs:199) over dmmagd.
+-- Transaction-type lookup (voucher.7.cs:199) over dmmagd; its codes as text, as lookups take them.
 CREATE VIEW dmgd AS
-    SELECT ma_ct, ma_gd, ten_gd, ten_gd2, status FROM dmmagd;
+    SELECT ma_ct, ma_gd::varchar AS ma_gd, ten_gd, ten_gd2, status FROM dmmagd;
 
 CREATE TABLE dmkho (                       -- warehouses
     ma_kho  ud_ma PRIMARY KEY,

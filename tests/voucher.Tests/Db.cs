@@ -12,16 +12,24 @@ namespace voucher.Tests
     {
         public Db()
         {
-            if (Public.cn == null)
+            Open();
+        }
+
+        /// <summary>Opens the connections again when a run of the program has closed them; logs admin in.</summary>
+        public static void Open()
+        {
+            if (Public.cn == null || Public.cn.State != System.Data.ConnectionState.Open)
             {
                 Public.CreateConnetion();
                 Public.CreatePublic();
                 Public.SysID = "Britevel";
+                Security.Login("admin", "admin");
             }
         }
 
         public static void Exec(string sql, params object[] args)
         {
+            Open();
             Sql.GetTable(Public.cn, sql, args);
         }
 

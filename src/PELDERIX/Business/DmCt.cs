@@ -23,5 +23,13 @@ namespace PELDERIX.Business
             Tieu_De_Ct2 = Public.Get_String(r["tieu_de_ct2"]);
             So_Lien = Public.Get_Int(r["so_lien"]);
         }
+
+        /// <summary>Before any voucher is saved: the edits still pending on its header and lines are ended.</summary>
+        public static void CheckSaveVoucher()
+        {
+            if (voucherlib.voucherlib.drvPh != null) voucherlib.voucherlib.drvPh.EndEdit();
+            for (int i = 1; i < voucherlib.voucherlib.ListDataViews.Length; i++)
+                foreach (DataRowView line in voucherlib.voucherlib.ListDataViews[i]) line.EndEdit();
+        }
     }
 }

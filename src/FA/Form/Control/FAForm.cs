@@ -21,6 +21,15 @@ namespace FA.Form.Control
             base.OnLoad(e);
         }
 
+        /// <summary>
+        /// Closing validates the control being left, as on Windows; Mono's Form would validate
+        /// every field of the window, running their lookups.
+        /// </summary>
+        public override bool ValidateChildren()
+        {
+            return Validate();
+        }
+
         private static void SetTexts(WinForms.Control control)
         {
             string tag = control.Tag as string;
