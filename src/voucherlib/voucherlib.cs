@@ -228,7 +228,8 @@ namespace voucherlib
         public static void Save()
         {
             if (M_MODE == 'U' || drvPh == null) return;
-            frmVoucher.Validate();
+            // Focus leaves the field being typed in, which validates it and writes it to the header.
+            if (ListGridDetails.Length > 0) ListGridDetails[0].Focus();
             cmPh.EndCurrentEdit();
             if (!(bool)CallForm("Save")) return;
             if (boVoucher.Exception != null)

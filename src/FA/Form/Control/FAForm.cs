@@ -22,12 +22,12 @@ namespace FA.Form.Control
         }
 
         /// <summary>
-        /// Closing validates the control being left, as on Windows; Mono's Form would validate
-        /// every field of the window, running their lookups.
+        /// Closing a window does not validate its fields: Mono's Form would validate every one of
+        /// them, running their lookups.
         /// </summary>
         public override bool ValidateChildren()
         {
-            return Validate();
+            return true;
         }
 
         private static void SetTexts(WinForms.Control control)
