@@ -123,7 +123,10 @@ INSERT INTO message (sysid, code, text, text2) VALUES
     ('Britevel', '125', 'Mã vật tư', 'Item'),
     ('Britevel', '922', 'Đơn vị', 'Unit'),
     ('Britevel', '923', 'Số chứng từ', 'Voucher no.'),
-    ('Britevel', '924', 'Số lệnh sản xuất', 'Production order no.');
+    ('Britevel', '924', 'Số lệnh sản xuất', 'Production order no.'),
+    ('Britevel', 'XL0', 'Lấy dữ liệu từ tệp Excel', 'Lines from a workbook'),
+    ('Britevel', 'XL1', 'Tệp Excel', 'Workbook'),
+    ('Britevel', 'XL2', 'Trang tính', 'Sheet');
 
 -- =============================================================================================
 -- System messages (shared by every system)
@@ -409,3 +412,5 @@ INSERT INTO lookup (id, table_name, code_field, name_field, name_field2, list_fi
 -- =============================================================================================
 -- Reports (reports)
 -- =============================================================================================
+INSERT INTO reports (sysid, stt, rep_file, ten_bc, ten_bc2) VALUES
+    ('Britevel', 1, 'DXV', 'Phiếu yêu cầu xuất nguyên vật liệu', 'Material requisition');

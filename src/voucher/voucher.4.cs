@@ -43,6 +43,12 @@ using System;
             //    col1     col2     col3       col4         col5     col6               col7
             // |ma_vt  |   dvt  |  ma_kho |   so_luong  |   ma_vv | bien_phap_xu_ly | ghi_chu
             DataTable dt = PELDERIX.Business.Excel.Import(FileName, SheetName);
+            // Import returns null when the sheet cannot be read; the import stops here, before
+            // the lines are touched, so they stay as they were.
+            if (dt == null)
+            {
+                return;
+            }
             // Columns are renamed by position, so the sheet must have at least seven columns in
             // the order described above, whatever its header row says.
             dt.Columns[0].ColumnName = "ma_vt";
@@ -54,10 +60,6 @@ using System;
             dt.Columns[6].ColumnName = "ghi_chu";
             DataView dv = new DataView(dt);
 
-            if (dt == null)
-            {
-                return;
-            }
             try
             {
                 // Existing detail lines are deleted before import, so every import replaces the
@@ -579,6 +581,7 @@ using System;
                 {
                     f.ma_dvcs = Public.Get_String(frm.txtMa_dvcs.Value);
                 }
+                f.ma_phan_xuong = Public.Get_String(frm.txtMa_phan_xuong.Value);
                 SysID_old = Public.SysID;
                 // Same as the BT1 lookup, but under the TN1TranDXV id; the id is restored once the
                 // non-blocking list form has been shown.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Reflection;
@@ -29,11 +30,16 @@ namespace voucher.Tests
             Db.Exec("DELETE FROM phdxnvl WHERE stt_rec LIKE 'T\\_S%'");
         }
 
+        /// <summary>The texts of the message boxes the run showed; each is answered with Answer.</summary>
+        public static List<string> Alerts = new List<string>();
+        public static DialogResult Answer = DialogResult.Yes;
+
         /// <summary>Runs the program with args; look gets the loaded voucher window, then it is closed.</summary>
         public static void Run(Action<voucher> look, params string[] args)
         {
             Timer timer = new Timer { Interval = 100 };
             Exception failed = null;
+            bool looked = false;
             timer.Tick += (s, e) =>
             {
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
@@ -45,20 +51,33 @@ namespace voucher.Tests
                         f.Controls.Find("txtPassword", false)[0].Text = "admin";
                         ((Button)f.AcceptButton).PerformClick();
                     }
-                    else if (f is voucher v && voucherlib.voucherlib.FinishedLoad)
+                    else if (f is voucher v && voucherlib.voucherlib.FinishedLoad && !looked)
                     {
-                        timer.Stop();
+                        looked = true;
                         try { look(v); } catch (Exception ex) { failed = ex; }
                         voucherlib.voucherlib.M_MODE = 'U';
                         v.Close();
                     }
                 }
             };
+            // A timer of its own answers the message boxes: a timer does not tick again while its tick (look) runs.
+            Timer boxes = new Timer { Interval = 100 };
+            boxes.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                {
+                    Alerts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                    f.DialogResult = Answer;
+                }
+            };
             voucherlib.voucherlib.FinishedLoad = MainApp.IsInitComponent = false;   // as in a new process
+            Alerts.Clear();
+            boxes.Start();
             timer.Start();
             typeof(MainApp).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
             timer.Dispose();
-            if (failed != null) throw failed;
+            boxes.Dispose();
+            if (failed != null) System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(failed).Throw();
         }
 
         private static string[] Ids(DataView view, string column)

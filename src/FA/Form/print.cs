@@ -34,7 +34,7 @@ namespace FA.Form
             Text = v ? "In chứng từ" : "Print";
             ClientSize = new Size(475, 170);
             FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
+            StartPosition = FormStartPosition.CenterScreen;
             MaximizeBox = MinimizeBox = false;
             AcceptButton = cmdPrint;
             CancelButton = cmdClose;

@@ -40,6 +40,7 @@ namespace C1.Win.C1FlexGrid
             view.DataError += (s, e) => { e.ThrowException = false; e.Cancel = true; };
             view.Click += (s, e) => OnClick(e);
             view.KeyUp += (s, e) => OnKeyUp(e);
+            view.KeyDown += View_KeyDown;
             view.MouseClick += (s, e) => OnMouseClick(e);
             Controls.Add(view);
             Size = new Size(240, 150);
@@ -53,10 +54,23 @@ namespace C1.Win.C1FlexGrid
         public bool AllowEditing { get; set; }
         public bool AutoResize { get; set; }
 
-        public bool AllowAddNew
+        /// <summary>
+        /// The user adds a row with Insert, or Down on the last row (the grid's own new-row line
+        /// is not used: Mono's DataGridView fails when a bound row is added while it shows one).
+        /// </summary>
+        public bool AllowAddNew { get; set; }
+
+        private void View_KeyDown(object sender, KeyEventArgs e)
         {
-            get { return view.AllowUserToAddRows; }
-            set { view.AllowUserToAddRows = value; }
+            DataView bound = view.DataSource as DataView;
+            bool last = view.CurrentCell == null || view.CurrentCell.RowIndex == view.Rows.Count - 1;
+            if (!AllowAddNew || bound == null || !(e.KeyCode == Keys.Insert || e.KeyCode == Keys.Down && last)) return;
+            e.Handled = true;
+            RowColEventArgs add = new RowColEventArgs(view.Rows.Count + 1, Math.Max(Col, 1));
+            OnBeforeAddRow(add);
+            if (add.Cancel) return;
+            bound.AddNew().EndEdit();
+            Select(view.Rows.Count, Math.Max(Col, 1));
         }
 
         public bool AllowDelete
@@ -136,16 +150,6 @@ namespace C1.Win.C1FlexGrid
             {
                 e.Cancel = true;
                 return;
-            }
-            if (view.Rows[e.RowIndex].IsNewRow)
-            {
-                RowColEventArgs add = new RowColEventArgs(e.RowIndex + 1, e.ColumnIndex + 1);
-                OnBeforeAddRow(add);
-                if (add.Cancel)
-                {
-                    e.Cancel = true;
-                    return;
-                }
             }
             RowColEventArgs args = new RowColEventArgs(e.RowIndex + 1, e.ColumnIndex + 1);
             OnBeforeEdit(args);

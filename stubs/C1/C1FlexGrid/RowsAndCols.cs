@@ -109,6 +109,7 @@ namespace C1.Win.C1FlexGrid
             DataGridViewColumn c = grid.View.Columns[from - 1];
             grid.View.Columns.Remove(c);
             grid.View.Columns.Insert(to - 1, c);
+            c.DisplayIndex = to - 1;
         }
     }
 

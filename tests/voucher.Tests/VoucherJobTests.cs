@@ -1,0 +1,161 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using C1.Win.C1FlexGrid;
+using FA.Form.Control;
+using FA.Global;
+using Xunit;
+using vl = voucherlib.voucherlib;
+
+namespace voucher.Tests
+{
+    /// <summary>Add, edit, save and delete a voucher in the running program (rows of their own, T5_).</summary>
+    [Collection("db")]
+    public class VoucherJobTests : IDisposable
+    {
+        public VoucherJobTests(Db db)
+        {
+            Dispose();
+            Db.Exec("INSERT INTO dmvt (ma_vt, ten_vt, dvt, ma_kho, vt_ton_kho) VALUES ('T5_VT', 'Thép T5', 'KG', 'T5_K', 1)");
+            Db.Exec("INSERT INTO dmkh (ma_kh, ten_kh, kh_yn) VALUES ('T5_KH', 'Khách T5', 1)");
+            Db.Exec("INSERT INTO dmbp (ma_bp, ten_bp, ma_dvcs, bp_me_yn) VALUES ('T5_BP', 'Bộ phận T5', '01', 1)");
+            Db.Exec("INSERT INTO ct00 (stt_rec, ln, ngay_ct, ma_kho, ma_vt, so_luong_nhap) VALUES ('T5_N', 1, '2020-01-01', 'T5_K', 'T5_VT', 7)");
+        }
+
+        public void Dispose()
+        {
+            Db.Exec("DELETE FROM phdxnvl WHERE stt_rec IN (SELECT stt_rec FROM ctdxnvl WHERE ma_vt = 'T5_VT')");
+            Db.Exec("DELETE FROM ctdxnvl WHERE ma_vt = 'T5_VT'");
+            foreach (string t in new[] { "dmvt WHERE ma_vt", "dmkh WHERE ma_kh", "dmbp WHERE ma_bp", "ct00 WHERE stt_rec", "dmctdf WHERE ma_ct", "ph84 WHERE stt_rec", "ct84 WHERE stt_rec" })
+                Db.Exec("DELETE FROM " + t + " LIKE 'T5\\_%'");
+            Db.Exec("DELETE FROM dmdmvtphu1 WHERE ma_vt LIKE 'T5\\_%'");
+            StartTests.Answer = System.Windows.Forms.DialogResult.Yes;
+        }
+
+        /// <summary>New, then the header (its boxes, as the user types them) and one line.</summary>
+        private static void NewVoucher(voucher v, int maGd, decimal soLuong)
+        {
+            vl.New();
+            v.txtMa_Gd.Value = vl.drvPh["ma_gd"] = maGd;
+            v.txtMa_kh.Value = vl.drvPh["ma_kh"] = maGd == 2 ? "T5_KH" : "";
+            DataRowView line = vl.ListDataViews[1].AddNew();
+            line["ma_vt"] = "T5_VT";
+            line["ma_kho"] = "T5_K";
+            line["dvt"] = "KG";
+            line["so_luong"] = soLuong;
+            line.EndEdit();
+        }
+
+        private static object Saved(string sql)
+        {
+            return Sql.SQLExecuteScalarWith(Public.cn, sql, vl.curVoucherID);
+        }
+
+        [Fact]
+        public void New_and_save_write_the_header_and_its_lines_and_post_them()
+        {
+            StartTests.Run(v =>
+            {
+                NewVoucher(v, 2, 3m);
+                Assert.Equal('A', vl.M_MODE);
+                Assert.Equal(1, Public.Get_Int(vl.drvPh["loai_ecn"]));   // the form's AddNew
+                vl.Save();
+                Assert.Empty(StartTests.Alerts);
+                Assert.Equal('U', vl.M_MODE);
+                Assert.Equal("T5_KH", Saved("SELECT ma_kh FROM phdxnvl WHERE stt_rec = @p0"));
+                Assert.Equal(3m, Public.Get_Decimal(Saved("SELECT so_luong FROM ctdxnvl WHERE stt_rec = @p0")));
+                Assert.Equal(DateTime.Today, Saved("SELECT ngay_ct FROM ctdxnvl WHERE stt_rec = @p0"));   // posted
+            }, "DXV");
+        }
+
+        [Theory]
+        [InlineData(2, "", "Khách hàng không được để trống !")]
+        [InlineData(1, "", "Yêu cầu nhập mã phân xưởng cho giao dịch 1")]
+        [InlineData(2, "stock", "Không cho phép YC xuất âm kho mã hàng 'T5_VT'!")]
+        public void Save_refuses_a_voucher_that_breaks_a_rule(int maGd, string setup, string message)
+        {
+            if (setup == "stock") Db.Exec("INSERT INTO dmctdf (ma_dvcs, ma_ct, allow_xuat_am) VALUES ('01', 'T5_CT', 1)");
+            StartTests.Run(v =>
+            {
+                if (setup == "stock") vl.Ma_Ct = "T5_CT";   // the unit's defaults of this type allow no issue over stock
+                NewVoucher(v, maGd, 9m);                    // 9 over the 7 in stock
+                if (maGd == 2 && setup == "") v.txtMa_kh.Value = "";
+                vl.Save();
+                vl.Ma_Ct = "DXV";
+                Assert.Equal(message, StartTests.Alerts.Single());
+                Assert.Equal('A', vl.M_MODE);
+                Assert.Null(Saved("SELECT 1 FROM phdxnvl WHERE stt_rec = @p0"));
+            }, "DXV");
+        }
+
+        [Theory]
+        [InlineData(5, "2", 1)]
+        [InlineData(15, "1", 0)]
+        public void The_weekly_allowance_approves_a_request_within_it(decimal soLuong, string status, int approved)
+        {
+            int week = Public.Get_Int(Sql.SQLExecuteScalarWith(Public.cn, "SELECT period_no FROM date WHERE period_type = 'W' AND current_date BETWEEN period_start AND period_end"));
+            Db.Exec(string.Format("INSERT INTO dmdmvtphu1 (ma_phan_xuong, ma_vt, nam, tuan_{0:00}) VALUES ('T5_BP', 'T5_VT', @p0, 10)", week), DateTime.Today.Year);
+            StartTests.Run(v =>
+            {
+                NewVoucher(v, 2, soLuong);
+                v.txtma_phan_xuong.Value = vl.drvPh["ma_phan_xuong"] = "T5_BP";
+                vl.Save();
+                Assert.Equal(status, Saved("SELECT status FROM phdxnvl WHERE stt_rec = @p0"));
+                Assert.Equal(approved, Public.Get_Int(Saved("SELECT app_yn_i FROM ctdxnvl WHERE stt_rec = @p0")));
+            }, "DXV");
+        }
+
+        [Fact]
+        public void Edit_is_refused_once_an_issue_slip_draws_on_the_voucher_and_delete_removes_it()
+        {
+            StartTests.Run(v =>
+            {
+                NewVoucher(v, 2, 3m);
+                vl.Save();
+                string id = vl.curVoucherID;
+                Db.Exec("INSERT INTO ph84 (stt_rec, status) VALUES ('T5_X', '1')");
+                Db.Exec("INSERT INTO ct84 (stt_rec, ln, stt_rec_dxv) VALUES ('T5_X', 1, @p0)", id);
+                vl.Edit();
+                Assert.Equal("Phiếu đã xuất kho!", StartTests.Alerts.Single());
+                Assert.Equal('U', vl.M_MODE);
+
+                Db.Exec("DELETE FROM ct84 WHERE stt_rec = 'T5_X'");
+                vl.Edit();
+                Assert.Equal('E', vl.M_MODE);
+                vl.Cancel();
+                vl.Delete();   // answered Yes
+                Assert.Null(Sql.SQLExecuteScalarWith(Public.cn, "SELECT 1 FROM phdxnvl WHERE stt_rec = @p0", id));
+                Assert.Null(Sql.SQLExecuteScalarWith(Public.cn, "SELECT 1 FROM ctdxnvl WHERE stt_rec = @p0", id));
+            }, "DXV");
+        }
+
+        [Fact]
+        public void A_header_lookup_and_a_line_edit_fill_codes_names_and_stock()
+        {
+            StartTests.Run(v =>
+            {
+                NewVoucher(v, 2, 3m);
+                v.txtMa_bp.Value = "T5_BP";
+                Invoke(v, "txtMa_bp_Validated", v.txtMa_bp, EventArgs.Empty);
+                Assert.Equal("T5_BP", vl.drvPh["ma_bp"]);
+                Assert.Equal("Bộ phận T5", vl.drvPh["ten_bp"]);
+
+                FAGrid grid = vl.ListGridDetails[0];
+                DataRowView line = (DataRowView)grid.Rows[1].DataSource;
+                line["ma_kho"] = line["dvt"] = "";
+                grid.Tag = "";                       // the cell's value when the edit began
+                Invoke(v, "GridCt_AfterEdit", grid, new RowColEventArgs(1, Enumerable.Range(1, grid.Cols.Count - 1).First(c => grid.Cols[c].Name == "ma_vt")));
+                Assert.Equal("Thép T5", line["ten_vt"]);
+                Assert.Equal("KG", line["dvt"]);
+                Assert.Equal("T5_K", line["ma_kho"]);
+                Assert.Equal(7m, Public.Get_Decimal(line["ton13"]));
+            }, "DXV");
+        }
+
+        private static void Invoke(voucher v, string handler, params object[] args)
+        {
+            typeof(voucher).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(v, args);
+        }
+    }
+}
