@@ -299,6 +299,7 @@ namespace voucherlib
                 grid.SetDataBinding(ListDataViews[0], null);
                 grid.SetGridDefine("phdxnvl", Ma_Ct);
                 if (cmPh.Count > 0) grid.Select(cmPh.Position + 1, 1);
+                f.ActiveControl = grid;
                 EventHandler pick = (s, e) => { if (grid.Row > 0) { cmPh.Position = grid.Row - 1; f.DialogResult = DialogResult.OK; } };
                 grid.DoubleClick += pick;
                 grid.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { e.Handled = true; pick(s, e); } };

@@ -120,6 +120,7 @@ namespace FA.Form
                     else if (e.KeyCode == Keys.Escape) f.DialogResult = DialogResult.Cancel;
                 };
                 if (rows.Rows.Count > 0) grid.Select(1, 1);
+                f.ActiveControl = grid;
                 return f.ShowDialog() == DialogResult.OK ? chosen : null;
             }
         }

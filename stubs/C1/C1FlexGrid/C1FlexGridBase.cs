@@ -42,6 +42,7 @@ namespace C1.Win.C1FlexGrid
             view.KeyUp += (s, e) => OnKeyUp(e);
             view.KeyDown += View_KeyDown;
             view.MouseClick += (s, e) => OnMouseClick(e);
+            view.MouseDown += (s, e) => view.Focus();   // Mono does not focus a grid clicked below its rows
             Controls.Add(view);
             Size = new Size(240, 150);
         }
@@ -69,7 +70,7 @@ namespace C1.Win.C1FlexGrid
             RowColEventArgs add = new RowColEventArgs(view.Rows.Count + 1, Math.Max(Col, 1));
             OnBeforeAddRow(add);
             if (add.Cancel) return;
-            bound.AddNew().EndEdit();
+            bound.Table.Rows.Add(bound.Table.NewRow());   // not DataView.AddNew: Mono's grid then shows the row twice
             Select(view.Rows.Count, Math.Max(Col, 1));
         }
 
