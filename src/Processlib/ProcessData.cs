@@ -83,8 +83,10 @@ namespace Processlib
             if (open)
             {
                 // The quantity still open is the line's quantity under this program's name for it.
-                if (ct.Columns.Contains(qtyThis)) ct.Columns.Remove(qtyThis);
+                int at = ct.Columns.Contains(qtyThis) ? ct.Columns[qtyThis].Ordinal : -1;
+                if (at >= 0) ct.Columns.Remove(qtyThis);
                 ct.Columns["qty_open_"].ColumnName = qtyThis;
+                if (at >= 0) ct.Columns[qtyThis].SetOrdinal(at);
                 HashSet<string> withLines = new HashSet<string>(ct.Rows.Cast<DataRow>().Select(r => Public.Get_String(r["stt_rec"])));
                 foreach (DataRow r in ph.Rows.Cast<DataRow>().ToArray())
                     if (!withLines.Contains(Public.Get_String(r["stt_rec"]))) ph.Rows.Remove(r);
@@ -153,6 +155,7 @@ namespace Processlib
                 grdPh.SetGridDefine(Gridid);
                 grdCt.SetDataBinding(ct, null);
                 grdCt.SetGridDefine(Gridid);
+                Shown += (s, e) => grdPh.SelectNextControl(null, true, true, true, false);
                 ShowLines();
                 ((CurrencyManager)BindingContext[ph]).PositionChanged += (s, e) => ShowLines();
                 grdPh.Click += (s, e) => { if (grdPh.Col > 0 && grdPh.Cols[grdPh.Col].Name == "tag") Tick(grdPh, grdPh.Row); };

@@ -95,6 +95,8 @@ namespace FA.Form
                     if (at >= 0 && at < captions.Length) grid.Cols[c].Caption = captions[at].Trim();
                 }
                 grid.Cols["tag"].Caption = Public.M_LAN == "V" ? "Chọn" : "Select";
+                grid.Cols["tag"].Width = 50;
+                f.Shown += (s, e) => grid.SelectNextControl(null, true, true, true, false);
                 Action tick = () => { if (grid.Row > 0) grid.Rows[grid.Row]["tag"] = Public.Get_Int(grid.Rows[grid.Row]["tag"]) == 0 ? 1 : 0; };
                 grid.Click += (s, e) => { if (grid.Col > 0 && grid.Cols[grid.Col].Name == "tag") tick(); };
                 f.Space = tick;

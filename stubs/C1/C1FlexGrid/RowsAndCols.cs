@@ -109,7 +109,8 @@ namespace C1.Win.C1FlexGrid
             DataGridViewColumn c = grid.View.Columns[from - 1];
             grid.View.Columns.Remove(c);
             grid.View.Columns.Insert(to - 1, c);
-            c.DisplayIndex = to - 1;
+            foreach (DataGridViewColumn shown in grid.View.Columns)
+                shown.DisplayIndex = shown.Index;   // Mono keeps the old display order otherwise
         }
     }
 
