@@ -336,6 +336,20 @@ INSERT INTO griddef (grid_id, ma_ct, stt, field, caption, caption2, width, forma
     ('TN1TranDXV', '', 240, 'stt_rec',                'Mã chứng từ',           'Document key',        90, '',                 0, 0),
     ('TN1TranDXV', '', 250, 'ln',                     'Dòng',                  'Line',                50, '',                 0, 0);
 
+-- Britevel: frmList of production orders of RetrieveItemsFromLSX_Old (ph87 rows; Public.SysID is
+-- still Britevel when the list loads); tag first, the only editable column.
+INSERT INTO griddef (grid_id, ma_ct, stt, field, caption, caption2, width, format, visible, allow_edit) VALUES
+    ('Britevel', '',  10, 'tag',           'Chọn',              'Select',                40, '',           1, 1),
+    ('Britevel', '',  20, 'so_ct',         'Số lệnh sản xuất',  'Production order no.',  95, '',           1, 0),
+    ('Britevel', '',  30, 'ngay_ct',       'Ngày lệnh',         'Order date',            85, 'dd/MM/yyyy', 1, 0),
+    ('Britevel', '',  40, 'ma_phan_xuong', 'Phân xưởng',        'Workshop',              80, '',           1, 0),
+    ('Britevel', '',  50, 'ma_vt',         'Mã sản phẩm',       'Product',              100, '',           1, 0),
+    ('Britevel', '',  60, 'ten_vt',        'Tên sản phẩm',      'Product name',         200, '',           1, 0),
+    ('Britevel', '',  70, 'so_luong',      'Số lượng sản xuất', 'Quantity to produce',   95, '#,##0.###',  1, 0),
+    ('Britevel', '',  80, 'ma_lo',         'Số lô',             'Lot',                   80, '',           1, 0),
+    ('Britevel', '',  90, 'status',        'Trạng thái',        'Status',                60, '',           1, 0),
+    ('Britevel', '', 100, 'stt_rec',       'Mã chứng từ',       'Document key',          90, '',           0, 0);
+
 -- =============================================================================================
 -- Menu rows (menu)
 -- =============================================================================================
