@@ -27,7 +27,7 @@ namespace voucher.Tests
         {
             Db.Exec("DELETE FROM phdxnvl WHERE stt_rec IN (SELECT stt_rec FROM ctdxnvl WHERE ma_vt = 'T5_VT')");
             Db.Exec("DELETE FROM ctdxnvl WHERE ma_vt = 'T5_VT'");
-            foreach (string t in new[] { "dmvt WHERE ma_vt", "dmkh WHERE ma_kh", "dmbp WHERE ma_bp", "ct00 WHERE stt_rec", "dmctdf WHERE ma_ct", "ph84 WHERE stt_rec", "ct84 WHERE stt_rec" })
+            foreach (string t in new[] { "dmvt WHERE ma_vt", "dmkh WHERE ma_kh", "dmbp WHERE ma_bp", "ct00 WHERE stt_rec", "dmctdf WHERE ma_ct", "ph84 WHERE stt_rec", "ct84 WHERE stt_rec", "ct87 WHERE stt_rec", "ph87 WHERE stt_rec" })
                 Db.Exec("DELETE FROM " + t + " LIKE 'T5\\_%'");
             Db.Exec("DELETE FROM dmdmvtphu1 WHERE ma_vt LIKE 'T5\\_%'");
             StartTests.Answer = System.Windows.Forms.DialogResult.Yes;
@@ -73,14 +73,21 @@ namespace voucher.Tests
         [InlineData(2, "", "Khách hàng không được để trống !")]
         [InlineData(1, "", "Yêu cầu nhập mã phân xưởng cho giao dịch 1")]
         [InlineData(2, "stock", "Không cho phép YC xuất âm kho mã hàng 'T5_VT'!")]
+        [InlineData(9, "order", "Mã T5_VT lấy vượt định mức Lệnh sản xuất: 100 ! Vui lòng khai báo lại")]
         public void Save_refuses_a_voucher_that_breaks_a_rule(int maGd, string setup, string message)
         {
             if (setup == "stock") Db.Exec("INSERT INTO dmctdf (ma_dvcs, ma_ct, allow_xuat_am) VALUES ('01', 'T5_CT', 1)");
+            if (setup == "order") Db.Exec("INSERT INTO ct87 (stt_rec, ln, ma_vt, so_luong) VALUES ('T5_P', 1, 'T5_VT', 100)");
             StartTests.Run(v =>
             {
                 if (setup == "stock") vl.Ma_Ct = "T5_CT";   // the unit's defaults of this type allow no issue over stock
-                NewVoucher(v, maGd, 9m);                    // 9 over the 7 in stock
+                NewVoucher(v, maGd, 9m);                    // 9 over the 7 in stock, over 100 / 100 of the order line
                 if (maGd == 2 && setup == "") v.txtMa_kh.Value = "";
+                if (setup == "order")
+                {
+                    vl.ListDataViews[1][0]["stt_rec_pd1b"] = "T5_P";
+                    vl.ListDataViews[1][0]["ln_pd1b"] = 1;
+                }
                 vl.Save();
                 vl.Ma_Ct = "DXV";
                 Assert.Equal(message, StartTests.Alerts.Single());
@@ -150,6 +157,25 @@ namespace voucher.Tests
                 Assert.Equal("KG", line["dvt"]);
                 Assert.Equal("T5_K", line["ma_kho"]);
                 Assert.Equal(7m, Public.Get_Decimal(line["ton13"]));
+            }, "DXV");
+        }
+
+        [Fact]
+        public void A_new_product_quantity_rescales_the_lines_of_its_order()
+        {
+            Db.Exec("INSERT INTO ph87 (stt_rec, so_luong) VALUES ('T5_P', 200)");
+            StartTests.Run(v =>
+            {
+                NewVoucher(v, 2, 0m);
+                FAGrid grid = vl.ListGridDetails[0];
+                DataRowView line = (DataRowView)grid.Rows[1].DataSource;
+                line["stt_rec_pd1"] = "T5_P";
+                line["sl_pd1_0"] = 40m;
+                line["so_luong_pd1"] = 50m;
+                grid.Tag = 200m;                     // the product quantity before the edit
+                Invoke(v, "GridCt_AfterEdit", grid, new RowColEventArgs(1, Enumerable.Range(1, grid.Cols.Count - 1).First(c => grid.Cols[c].Name == "so_luong_pd1")));
+                Assert.Equal(10m, Public.Get_Decimal(line["so_luong"]));   // 40 * 50 / 200
+                Assert.Equal(10m, Public.Get_Decimal(vl.drvPh["t_so_luong"]));
             }, "DXV");
         }
 
