@@ -47,17 +47,11 @@ namespace voucherlib
         private static StatusBar statusBar;
         private static FACombo cboActions;
 
-        /// <summary>Wires the form: a status bar for SetNotify; leaving it asks first while a voucher is being added or edited.</summary>
+        /// <summary>Gives the form the status bar of SetNotify.</summary>
         public void frmVoucher_Init(Form form)
         {
             statusBar = new StatusBar { Name = "statusBar" };
             form.Controls.Add(statusBar);
-            form.KeyPreview = true;
-            form.FormClosing += (s, e) =>
-            {
-                if (M_MODE != 'U' && Msg.Question(Public.M_LAN == "V" ? "Bỏ qua các thay đổi chưa lưu?" : "Discard the unsaved changes?", DefaultResponse2.Button2) != 1)
-                    e.Cancel = true;
-            };
         }
 
         /// <summary>The statuses of the voucher type (dmttct), shown by the status box.</summary>
