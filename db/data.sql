@@ -112,7 +112,7 @@ INSERT INTO message (sysid, code, text, text2) VALUES
     ('Britevel', '045', 'Số phiếu nhập (PND)', 'Receipt no. (PND)'),
     ('Britevel', '046', 'Số phiếu xuất (PXB)', 'Issue slip no. (PXB)'),
     ('Britevel', '101', 'Số chứng từ từ / đến', 'Voucher no. from / to'),
-    ('Britevel', '102', 'Ngày chứng từ từ / đến', 'Voucher date from / to'),
+    ('Britevel', '102', 'Ngày lập từ / đến', 'Entry date from / to'),
     ('Britevel', '105', 'Khách hàng', 'Customer'),
     ('Britevel', '114', 'Lọc theo NSD (0/1)', 'Only my vouchers (0/1)'),
     ('Britevel', '115', 'Trạng thái', 'Status'),
@@ -132,6 +132,8 @@ INSERT INTO message (sysid, code, text, text2) VALUES
 -- System messages (shared by every system)
 -- =============================================================================================
 INSERT INTO sysmessage (code, text, text2) VALUES
+    ('011', 'Trạng thái', 'Status'),
+    ('033', 'Xử lý', 'Action'),
     ('017', 'Không tìm thấy chứng từ nào thỏa mãn điều kiện lọc!', 'No voucher matches the filter!'),
     ('122', 'Tìm kiếm chứng từ', 'Search vouchers');
 

@@ -220,10 +220,10 @@ namespace voucher
             switch (Public.M_LAN)
             {
                 case "V":
-                    SoreportLib.Control.Init_Combobox(txtMa_gd, Public.syscn, "dmmagd", "select ma_gd::character varying(1) as id, ten_gd as name from dmmagd where ma_ct = '" + voucherlib.voucherlib.Ma_Ct + "' AND status = '1' ORDER BY ma_gd", "*");
+                    SoreportLib.Control.Init_Combobox(txtMa_gd, Public.syscn, "dmmagd", "select ma_gd::character varying(2) as id, ten_gd as name from dmmagd where ma_ct = '" + voucherlib.voucherlib.Ma_Ct + "' AND status = '1' ORDER BY ma_gd", "*");
                     break;
                 case "E":
-                    SoreportLib.Control.Init_Combobox(txtMa_gd, Public.syscn, "dmmagd", "select ma_gd::character varying(1) as id, ten_gd2 as name from dmmagd where ma_ct = '" + voucherlib.voucherlib.Ma_Ct + "' AND status = '1' ORDER BY ma_gd", "*");
+                    SoreportLib.Control.Init_Combobox(txtMa_gd, Public.syscn, "dmmagd", "select ma_gd::character varying(2) as id, ten_gd2 as name from dmmagd where ma_ct = '" + voucherlib.voucherlib.Ma_Ct + "' AND status = '1' ORDER BY ma_gd", "*");
                     break;
             }
 

@@ -297,7 +297,10 @@ namespace voucherlib
                 EventHandler pick = (s, e) => { if (grid.Row > 0) { cmPh.Position = grid.Row - 1; f.DialogResult = DialogResult.OK; } };
                 grid.DoubleClick += pick;
                 grid.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter) { e.Handled = true; pick(s, e); } };
+                int shown = cmPh.Position;
                 f.ShowDialog(frmVoucher);
+                // Staying on a voucher raises no PositionChanged: the vouchers of a new search are shown all the same.
+                if (cmPh.Position == shown) cmPh_PositionChanged(null, null);
             }
         }
 

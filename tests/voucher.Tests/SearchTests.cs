@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using FA.Form.Control;
 using FA.Global;
@@ -17,7 +18,7 @@ namespace voucher.Tests
         {
             Dispose();
             Db.Exec("INSERT INTO phdxnvl (stt_rec, ma_ct, so_ct, ngay_ct, ma_dvcs, ma_gd, status, user_id0) VALUES " +
-                    "('T10_1', 'DXV', '9001', '2020-01-01', '01', 2, '1', 1), ('T10_2', 'DXV', '9002', '2020-01-02', '01', 2, '1', 1), ('T10_3', 'DXV', '9003', '2020-01-03', '01', 2, '1', 910)");
+                    "('T10_1', 'DXV', '9001', '2020-01-01', '01', 2, '1', 1), ('T10_2', 'DXV', '9002', '2020-01-02', '01', 2, '1', 1), ('T10_3', 'DXV', '9003', '2020-01-03', '01', 13, '1', 910)");
             Db.Exec("INSERT INTO ctdxnvl (stt_rec, ln, ma_vt, so_luong) VALUES ('T10_1', 1, 'T10_A', 1), ('T10_2', 1, 'T10_B', 1), ('T10_3', 1, 'T10_A', 1)");
             Db.Exec("INSERT INTO users (user_id, user_name, password, ma_dvcs, is_admin) VALUES (910, 'T10_user', 'x', '01', 0)");
         }
@@ -29,8 +30,9 @@ namespace voucher.Tests
             Db.Exec("DELETE FROM users WHERE user_id = 910");
         }
 
-        /// <summary>Runs the menu's Search with the given boxes filled, then OK; the list of several found is closed.</summary>
-        private static void Search(params string[] boxesAndValues)
+        /// <summary>Runs the menu's Search with the given boxes (text boxes or combos) filled, then OK; in
+        /// the list of several found, Enter on row pick (grid row, from 1), or the list is closed when 0.</summary>
+        private static void Search(int pick, params string[] boxesAndValues)
         {
             Timer answer = new Timer { Interval = 100 };
             bool filled = false;
@@ -41,12 +43,22 @@ namespace voucher.Tests
                     {
                         filled = true;
                         for (int i = 0; i < boxesAndValues.Length; i += 2)
-                            ((FATextBox)f.Controls.Find(boxesAndValues[i], true)[0]).Value = boxesAndValues[i + 1];
+                        {
+                            Control box = f.Controls.Find(boxesAndValues[i], true)[0];
+                            if (box is FACombo) ((FACombo)box).SelectedValue = boxesAndValues[i + 1];
+                            else ((FATextBox)box).Value = boxesAndValues[i + 1];
+                        }
                         // clicked after this tick, so that the timer goes on for the list it opens
                         f.BeginInvoke((Action)(() => ((Button)f.Controls.Find("cmdOk", true)[0]).PerformClick()));
                     }
+                    else if (f.Modal && f.Controls.Count == 1 && f.Controls[0] is FAGrid && pick == 0)
+                        f.DialogResult = DialogResult.Cancel;   // voucherlib.View's list, or one that Enter left open
                     else if (f.Modal && f.Controls.Count == 1 && f.Controls[0] is FAGrid)
-                        f.DialogResult = DialogResult.Cancel;   // voucherlib.View's list
+                    {
+                        ((FAGrid)f.Controls[0]).Select(pick, 1);
+                        UserInput(((FAGrid)f.Controls[0]).Controls[0], "OnKeyDown", new KeyEventArgs(Keys.Enter));
+                        pick = 0;
+                    }
             };
             answer.Start();
             vl.frmSearch = null;
@@ -64,14 +76,61 @@ namespace voucher.Tests
         {
             StartTests.Run(v =>
             {
-                Search("txtSo_Ct1", "9001", "txtSo_Ct2", "9002");
+                Search(1, "txtSo_Ct1", "9001", "txtSo_Ct2", "9002");   // Enter on the first row, where the list opens: 9002, newest first
                 Assert.Equal(new[] { "T10_1", "T10_2" }, Loaded());
+                Assert.Equal("T10_2", vl.curVoucherID);
+                Assert.Equal(new[] { "T10_B" }, vl.ListDataViews[1].Cast<DataRowView>().Select(r => (string)r["ma_vt"]).ToArray());
+                Assert.Equal("1/2", v.Controls.Find("statusBar", true)[0].Text);
 
-                Search("txtMa_Vt", "T10_B");
+                Search(0, "txtMa_Vt", "T10_B");
                 Assert.Equal(new[] { "T10_2" }, Loaded());
                 Assert.Equal("T10_2", vl.curVoucherID);
                 Assert.Equal("9002", v.Controls.Find("txtSo_Ct", true)[0].Text.Trim());
             }, "DXV");
+        }
+
+        [Fact]
+        public void A_search_by_a_two_digit_type_finds_only_that_type()
+        {
+            StartTests.Run(v =>
+            {
+                Search(0, "txtSo_Ct1", "9001", "txtSo_Ct2", "9003", "txtMa_gd", "13");
+                Assert.Equal(new[] { "T10_3" }, Loaded());
+            }, "DXV");
+        }
+
+        [Fact]
+        public void A_double_click_in_the_list_opens_that_voucher()
+        {
+            StartTests.Run(v =>
+            {
+                int row = vl.ListDataViews[0].Cast<DataRowView>().ToList().FindIndex(r => (string)r["stt_rec"] == "T10_1") + 1;
+                Timer answer = new Timer { Interval = 100 };
+                bool clicked = false;
+                answer.Tick += (s, e) =>
+                {
+                    Form list = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.Controls.Count == 1 && f.Controls[0] is FAGrid);
+                    if (list == null) return;
+                    if (clicked)
+                    {
+                        list.DialogResult = DialogResult.Cancel;   // left open by the double click
+                        return;
+                    }
+                    clicked = true;
+                    ((FAGrid)list.Controls[0]).Select(row, 1);
+                    UserInput(((FAGrid)list.Controls[0]).Controls[0], "OnDoubleClick", EventArgs.Empty);
+                };
+                answer.Start();
+                vl.View();
+                answer.Dispose();
+                Assert.Equal("T10_1", vl.curVoucherID);
+            }, "DXV");
+        }
+
+        /// <summary>What the user does in the cells of a list's grid, raised on them.</summary>
+        private static void UserInput(Control cells, string raise, EventArgs e)
+        {
+            typeof(Control).GetMethod(raise, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(cells, new object[] { e });
         }
 
         [Fact]
@@ -81,7 +140,7 @@ namespace voucher.Tests
             {
                 DataSet before = vl.dsVoucher;
                 string filter = vl.boVoucher.PhWhere;
-                Search("txtSo_Ct1", "9901", "txtSo_Ct2", "9902");
+                Search(0, "txtSo_Ct1", "9901", "txtSo_Ct2", "9902");
                 Assert.Equal(SysMessage.Str("017"), StartTests.Alerts.Single());
                 Assert.Same(before, vl.dsVoucher);
                 Assert.Equal(filter, vl.boVoucher.PhWhere);
@@ -94,7 +153,7 @@ namespace voucher.Tests
             StartTests.Run(v =>
             {
                 Security.Login("T10_user", "x");
-                Search("txtSo_Ct1", "9001", "txtSo_Ct2", "9003");
+                Search(0, "txtSo_Ct1", "9001", "txtSo_Ct2", "9003");
                 Security.Login("admin", "admin");
                 Assert.Equal(new[] { "T10_3" }, Loaded());
             }, "DXV");

@@ -11,7 +11,8 @@ namespace FA.Form
     /// A lookup of codes by a definition of table lookup (table, code and name fields, list
     /// columns). Given a code it returns the row with that code under the condition in drvReturn,
     /// or opens the list of the rows to choose from (Enter picks, Esc gives null). Attached to a
-    /// text box and a label it checks the box's code when the box is left and fills the name.
+    /// text box and a label it checks the box's code when the box is left and fills the name, and
+    /// shows the name of a code the program puts into the box.
     /// required: an empty code opens the list too; showList: a code with no row opens the list.
     /// </summary>
     public class LookUpLib
@@ -52,6 +53,17 @@ namespace FA.Form
                 box.OldValue = box.Value;
                 if (nameLabel != null) nameLabel.Value = drvReturn != null ? drvReturn[NameField()] : code == "" ? "" : nameLabel.Value;
             };
+            if (nameLabel == null) return;
+            // A code the program puts into the box shows its name too, as one typed does.
+            box.TextChanged += (s, e) => { if (!box.Focused) ShowName(box, nameLabel); };
+            ShowName(box, nameLabel);
+        }
+
+        private void ShowName(FATextBox box, FALabel nameLabel)
+        {
+            string code = Public.Get_String(box.Value).Trim();
+            DataTable exact = code == "" ? null : Rows(Public.Get_String(def["code_field"]) + " = @p0", code);
+            nameLabel.Value = exact != null && exact.Rows.Count > 0 ? exact.Rows[0][NameField()] : "";
         }
 
         private static DataRow Definition(string id)

@@ -39,6 +39,7 @@ namespace C1.Win.C1FlexGrid
             // A value the column cannot take keeps the cell in edit instead of showing a dialog.
             view.DataError += (s, e) => { e.ThrowException = false; e.Cancel = true; };
             view.Click += (s, e) => OnClick(e);
+            view.DoubleClick += (s, e) => OnDoubleClick(e);
             view.KeyUp += (s, e) => OnKeyUp(e);
             view.KeyDown += View_KeyDown;
             view.MouseClick += (s, e) => OnMouseClick(e);
@@ -48,6 +49,13 @@ namespace C1.Win.C1FlexGrid
         }
 
         internal DataGridView View { get { return view; } }
+
+        /// <summary>The focus given to the grid goes to its cells, where the keys are handled.</summary>
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            view.Focus();
+        }
 
         public RowCollection Rows { get { return rows; } }
         public ColumnCollection Cols { get { return cols; } }
@@ -63,6 +71,8 @@ namespace C1.Win.C1FlexGrid
 
         private void View_KeyDown(object sender, KeyEventArgs e)
         {
+            OnKeyDown(e);
+            if (e.Handled) return;
             DataView bound = view.DataSource as DataView;
             bool last = view.CurrentCell == null || view.CurrentCell.RowIndex == view.Rows.Count - 1;
             if (!AllowAddNew || bound == null || !(e.KeyCode == Keys.Insert || e.KeyCode == Keys.Down && last)) return;

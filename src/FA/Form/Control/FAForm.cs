@@ -6,8 +6,9 @@ namespace FA.Form.Control
 
     /// <summary>
     /// Base of the program's windows. On Load, before the form's own Load handlers run, every
-    /// control whose Tag is "#L=code#" takes the text of message code (FA.Global.Message.Str) when
-    /// there is one, so the window speaks the user's language.
+    /// control whose Tag is "#L=code#" takes the text of message code (FA.Global.Message.Str), and
+    /// every one whose Tag is "#LScode#" that of the shared system message code
+    /// (FA.Global.SysMessage.Str), when there is one, so the window speaks the user's language.
     /// </summary>
     public class FAForm : WinForms.Form
     {
@@ -33,11 +34,12 @@ namespace FA.Form.Control
         private static void SetTexts(WinForms.Control control)
         {
             string tag = control.Tag as string;
+            string text = null;
             if (tag != null && tag.Length > 4 && tag.StartsWith("#L=") && tag.EndsWith("#"))
-            {
-                string text = FA.Global.Message.Str(tag.Substring(3, tag.Length - 4));
-                if (!string.IsNullOrEmpty(text)) control.Text = text;
-            }
+                text = FA.Global.Message.Str(tag.Substring(3, tag.Length - 4));
+            else if (tag != null && tag.Length > 4 && tag.StartsWith("#LS") && tag.EndsWith("#"))
+                text = FA.Global.SysMessage.Str(tag.Substring(3, tag.Length - 4));
+            if (!string.IsNullOrEmpty(text)) control.Text = text;
             foreach (WinForms.Control child in control.Controls)
                 SetTexts(child);
         }
