@@ -218,12 +218,14 @@ namespace voucherlib
             if (frmVoucherFirstControl != null) frmVoucherFirstControl.Focus();
         }
 
-        /// <summary>Saves through the form's Save; a failed save of the tier is shown.</summary>
+        /// <summary>Saves through the form's Save, with the chosen action as the status; a failed save of the tier is shown.</summary>
         public static void Save()
         {
             if (M_MODE == 'U' || drvPh == null) return;
             // Focus leaves the field being typed in, which validates it and writes it to the header.
             if (ListGridDetails.Length > 0) ListGridDetails[0].Focus();
+            // The action chosen becomes the voucher's status before the form's rules run on it.
+            if (cboActions != null && cboActions.SelectedValue != null) drvPh["status"] = cboActions.SelectedValue;
             cmPh.EndCurrentEdit();
             if (!(bool)CallForm("Save")) return;
             if (boVoucher.Exception != null)

@@ -26,7 +26,8 @@ namespace voucher.Tests
         public void Dispose()
         {
             Db.Exec("DELETE FROM phdxnvl WHERE stt_rec IN (SELECT stt_rec FROM ctdxnvl WHERE ma_vt = 'T5_VT')");
-            Db.Exec("DELETE FROM ctdxnvl WHERE ma_vt = 'T5_VT'");
+            Db.Exec("DELETE FROM ctdxnvl WHERE ma_vt LIKE 'T5\\_%'");
+            Db.Exec("DELETE FROM ctdxnvl2 WHERE ma_vt LIKE 'T5\\_%'");
             foreach (string t in new[] { "dmvt WHERE ma_vt", "dmkh WHERE ma_kh", "dmbp WHERE ma_bp", "ct00 WHERE stt_rec", "dmctdf WHERE ma_ct", "ph84 WHERE stt_rec", "ct84 WHERE stt_rec", "ct87 WHERE stt_rec", "ph87 WHERE stt_rec" })
                 Db.Exec("DELETE FROM " + t + " LIKE 'T5\\_%'");
             Db.Exec("DELETE FROM dmdmvtphu1 WHERE ma_vt LIKE 'T5\\_%'");
@@ -37,7 +38,7 @@ namespace voucher.Tests
         private static void NewVoucher(voucher v, int maGd, decimal soLuong)
         {
             vl.New();
-            v.txtMa_Gd.Value = vl.drvPh["ma_gd"] = maGd;
+            v.txtMa_Gd.OldValue = v.txtMa_Gd.Value = vl.drvPh["ma_gd"] = maGd;   // typed before any line: the box keeps it
             v.txtMa_kh.Value = vl.drvPh["ma_kh"] = maGd == 2 ? "T5_KH" : "";
             DataRowView line = vl.ListDataViews[1].AddNew();
             line["ma_vt"] = "T5_VT";
@@ -176,6 +177,73 @@ namespace voucher.Tests
                 Invoke(v, "GridCt_AfterEdit", grid, new RowColEventArgs(1, Enumerable.Range(1, grid.Cols.Count - 1).First(c => grid.Cols[c].Name == "so_luong_pd1")));
                 Assert.Equal(10m, Public.Get_Decimal(line["so_luong"]));   // 40 * 50 / 200
                 Assert.Equal(10m, Public.Get_Decimal(vl.drvPh["t_so_luong"]));
+            }, "DXV");
+        }
+
+        [Fact]
+        public void The_status_and_workshop_name_the_form_fills_in_are_saved()
+        {
+            Db.Exec("INSERT INTO ct87 (stt_rec, ln, ma_vt, so_luong) VALUES ('T5_P', 1, 'T5_VT', 100)");
+            StartTests.Run(v =>
+            {
+                vl.New();
+                v.txtMa_Gd.Value = 1;
+                Invoke(v, "txtMa_Gd_Validated", v.txtMa_Gd, EventArgs.Empty);                  // code 1: approved
+                v.txtma_phan_xuong.Value = "T5_BP";
+                Invoke(v, "txtma_phan_xuong_Validated", v.txtma_phan_xuong, EventArgs.Empty);  // its name in the label
+                DataRowView line = vl.ListDataViews[1].AddNew();
+                line["ma_vt"] = "T5_VT";
+                line["so_luong"] = 3m;
+                line["stt_rec_pd1"] = "T5_P";                                                    // drawn on an order
+                line.EndEdit();
+                vl.Save();
+                Assert.Empty(StartTests.Alerts);
+                Assert.Equal("2", Saved("SELECT status FROM phdxnvl WHERE stt_rec = @p0"));
+                Assert.Equal("Bộ phận T5", Saved("SELECT ten_phan_xuong FROM phdxnvl WHERE stt_rec = @p0"));
+            }, "DXV");
+        }
+
+        [Fact]
+        public void The_action_chosen_when_saving_becomes_the_status_and_a_draft_skips_the_stock_check()
+        {
+            Db.Exec("INSERT INTO dmctdf (ma_dvcs, ma_ct, allow_xuat_am) VALUES ('01', 'T5_CT', 1)");
+            StartTests.Run(v =>
+            {
+                vl.Ma_Ct = "T5_CT";   // the unit's defaults of this type allow no issue over stock
+                NewVoucher(v, 2, 9m); // 9 over the 7 in stock
+                ((FACombo)v.Controls.Find("cboAction", true)[0]).SelectedValue = "0";
+                vl.Save();
+                vl.Ma_Ct = "DXV";
+                Assert.Empty(StartTests.Alerts);
+                Assert.Equal("0", Saved("SELECT status FROM phdxnvl WHERE stt_rec = @p0"));
+            }, "DXV");
+        }
+
+        [Fact]
+        public void Delete_in_the_line_grid_removes_the_line_with_its_components_and_the_total_follows()
+        {
+            StartTests.Run(v =>
+            {
+                NewVoucher(v, 2, 3m);
+                DataRowView product = vl.ListDataViews[1].AddNew();
+                product["ma_vt"] = "T5_SP";
+                product["so_luong"] = 2m;
+                product.EndEdit();
+                DataRow part = vl.ListDataTables[2].NewRow();   // a component of the product line
+                part["stt_rec"] = vl.curVoucherID;
+                part["ln_item"] = product["ln"];
+                part["ma_vt"] = "T5_SP";
+                part["ma_vt1"] = "T5_VT";
+                vl.ListDataTables[2].Rows.Add(part);
+
+                FAGrid grid = vl.ListGridDetails[0];
+                grid.Select(2, 1);
+                typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid.Controls[0], new object[] { new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Delete) });
+                vl.Save();
+                Assert.Equal(1, Public.Get_Int(Saved("SELECT count(*) FROM ctdxnvl WHERE stt_rec = @p0")));
+                Assert.Equal(0, Public.Get_Int(Saved("SELECT count(*) FROM ctdxnvl2 WHERE stt_rec = @p0")));
+                Assert.Equal(3m, Public.Get_Decimal(Saved("SELECT t_so_luong FROM phdxnvl WHERE stt_rec = @p0")));
             }, "DXV");
         }
 

@@ -15,7 +15,6 @@ namespace C1.Win.C1FlexGrid
         private readonly DataGridView view = new DataGridView();
         private readonly RowCollection rows;
         private readonly ColumnCollection cols;
-        private int deletingRow;
 
         public C1FlexGridBase()
         {
@@ -32,8 +31,6 @@ namespace C1.Win.C1FlexGrid
             view.SelectionMode = DataGridViewSelectionMode.CellSelect;
             view.CellBeginEdit += View_CellBeginEdit;
             view.CellEndEdit += (s, e) => OnAfterEdit(new RowColEventArgs(e.RowIndex + 1, e.ColumnIndex + 1));
-            view.UserDeletingRow += View_UserDeletingRow;
-            view.UserDeletedRow += (s, e) => OnAfterDeleteRow(new RowColEventArgs(deletingRow, Col));
             view.CellFormatting += View_CellFormatting;
             view.CellParsing += View_CellParsing;
             // A value the column cannot take keeps the cell in edit instead of showing a dialog.
@@ -74,6 +71,12 @@ namespace C1.Win.C1FlexGrid
             OnKeyDown(e);
             if (e.Handled) return;
             DataView bound = view.DataSource as DataView;
+            if (e.KeyCode == Keys.Delete && AllowDelete && bound != null && Row > 0)
+            {
+                e.Handled = true;
+                DeleteRow();
+                return;
+            }
             bool last = view.CurrentCell == null || view.CurrentCell.RowIndex == view.Rows.Count - 1;
             if (!AllowAddNew || bound == null || !(e.KeyCode == Keys.Insert || e.KeyCode == Keys.Down && last)) return;
             e.Handled = true;
@@ -84,10 +87,18 @@ namespace C1.Win.C1FlexGrid
             Select(view.Rows.Count, Math.Max(Col, 1));
         }
 
-        public bool AllowDelete
+        /// <summary>The user deletes the current row with Delete: BeforeDeleteRow (its Cancel keeps the
+        /// row), then AfterDeleteRow. The grid's own row deletion is not used: Mono's deletes only selected rows.</summary>
+        public bool AllowDelete { get; set; }
+
+        private void DeleteRow()
         {
-            get { return view.AllowUserToDeleteRows; }
-            set { view.AllowUserToDeleteRows = value; }
+            RowColEventArgs args = new RowColEventArgs(Row, Col);
+            OnBeforeDeleteRow(args);
+            if (args.Cancel) return;
+            ((DataRowView)view.Rows[args.Row - 1].DataBoundItem).Delete();
+            Select(Math.Min(args.Row, view.Rows.Count), args.Col);   // the row below, or the new last one
+            OnAfterDeleteRow(new RowColEventArgs(args.Row, args.Col));
         }
 
         /// <summary>Grid row of the current cell; 0 when there is none.</summary>
@@ -164,14 +175,6 @@ namespace C1.Win.C1FlexGrid
             }
             RowColEventArgs args = new RowColEventArgs(e.RowIndex + 1, e.ColumnIndex + 1);
             OnBeforeEdit(args);
-            e.Cancel = args.Cancel;
-        }
-
-        private void View_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
-        {
-            deletingRow = e.Row.Index + 1;
-            RowColEventArgs args = new RowColEventArgs(deletingRow, Col);
-            OnBeforeDeleteRow(args);
             e.Cancel = args.Cancel;
         }
 

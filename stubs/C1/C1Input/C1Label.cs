@@ -15,6 +15,15 @@ namespace C1.Win.C1Input
             set { Text = value == null || value is DBNull ? "" : Convert.ToString(value); }
         }
 
+        /// <summary>Raised whenever the text, and so the value, changes (lets a binding on Value follow it).</summary>
+        public event EventHandler ValueChanged;
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            ValueChanged?.Invoke(this, e);
+        }
+
         public void BeginInit() { }
         public void EndInit() { }
     }
