@@ -444,7 +444,7 @@ namespace voucher
                     newRow["stt_rec_pd1b"] = dvImp1[j]["stt_rec"];
                     newRow["ln_pd1b"] = dvImp1[j]["ln"];
                     newRow["so_ct_pd1b"] = dvImp1[j]["so_ct"];
-                    newRow["ln_pd12"] = dvImp1[j]["ln_item"];
+                    newRow["ln_pd12b"] = dvImp1[j]["ln_item"];
                     newRow["sl_pd1_0"] = dvImp1[j]["sl_nhap_qt"];
 
                     ma_vt = Get_String(dvImp1[j]["ma_vt"]);

@@ -367,7 +367,7 @@ using System;
                     }
                 }
             }
-            vCaptionRefresh();
+            UpdateTotal();
         }
 
         public void FomImport_BT1_Load(object sender, EventArgs e)
@@ -663,7 +663,7 @@ using System;
                     }
                 }
             }
-            vCaptionRefresh();
+            UpdateTotal();
         }
 
     }

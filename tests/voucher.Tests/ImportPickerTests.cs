@@ -77,7 +77,7 @@ namespace voucher.Tests
                 "ln=-32766 stt_rec_pd1=T6_P1 ln_pd1=2 so_ct_pd1=T6P1 ln_pd12=1 ma_vt=T6_VA sl_pd1_0=6 sl_pd1_con_lai=6 sl_ton_px=2 sl_ton_px_lk=0 so_luong=4 sl_xuat_kho=4",
                 "t_so_luong=4" },
             new object[] { "PD1B", 1, "stt_rec=T6_P2", 2,
-                "ln=-32768 stt_rec_pd1b=T6_P2 ln_pd1b=1 so_ct_pd1b=T6P2 ln_pd12=1 stt_rec_pd1= ma_vt=T6_VA ma_kho=T6_K1 ma_vv=T6_VV sl_pd1_0=250 so_luong_pd1=50 so_luong=250 sl_xuat_kho=250",
+                "ln=-32768 stt_rec_pd1b=T6_P2 ln_pd1b=1 so_ct_pd1b=T6P2 ln_pd12b=1 stt_rec_pd1= ma_vt=T6_VA ma_kho=T6_K1 ma_vv=T6_VV sl_pd1_0=250 so_luong_pd1=50 so_luong=250 sl_xuat_kho=250",
                 "t_so_luong=250 xuat_bo_sung=1" },
             // quantities / 100, the workshop's warehouse
             new object[] { "PD1C", 9, "stt_rec=T6_P2", 2,
@@ -130,6 +130,23 @@ namespace voucher.Tests
             for (int i = 0; i < expected.Length; i++)
                 Check(saved.Rows[i], expected[i]);
             Check(Sql.GetTable(Public.cn, "SELECT * FROM phdxnvl WHERE stt_rec = @p0", id).Rows[0], headerFields);
+        }
+
+        [Fact]
+        public void A_second_PD1B_import_of_an_order_brings_only_what_is_left()
+        {
+            StartTests.Run(v =>
+            {
+                foreach (int leftOut in new[] { 2, 0 })   // the first takes line 1 (T6_VA 250) in full, saved
+                {
+                    NewVoucher(v, 1);
+                    using (Answer(("frmDataFilter", f => { Box(f, "txtMa_phan_xuong").Value = "T6_PX"; Ok(f); }), ("Picker", f => Pick(f, "stt_rec=T6_P2", leftOut))))
+                        typeof(voucher).GetMethod("RetrieveItemsFromPD1B").Invoke(v, null);
+                    voucherlib.voucherlib.Save();
+                }
+                Assert.Equal(new[] { "T6_VB" }, voucherlib.voucherlib.ListDataViews[1].Cast<DataRowView>().Select(r => Public.Get_String(r["ma_vt"]).Trim()).ToArray());
+            }, "DXV");
+            Assert.Empty(StartTests.Alerts);
         }
 
         [Fact]

@@ -114,6 +114,12 @@ namespace voucher.Tests
             Assert.Equal(expected, saved.Rows.Cast<DataRow>().Select(show).ToArray());
         }
 
+        /// <summary>The header total of the voucher saved.</summary>
+        private static decimal SavedTotal()
+        {
+            return Public.Get_Decimal(Sql.SQLExecuteScalarWith(Public.cn, "SELECT t_so_luong FROM phdxnvl WHERE stt_rec = @p0", voucherlib.voucherlib.curVoucherID));
+        }
+
         [Fact]
         public void BT1_the_ticked_lines_of_the_ticked_maintenance_document_become_the_lines()
         {
@@ -127,6 +133,7 @@ namespace voucher.Tests
                 SelectInList();
                 AssertLines("stt_rec_bt1, so_ct_bt1, ln_bt1, ma_bang_ct_bt1, ma_vt, dvt, so_luong",
                     "-32768 T7_BT1A BT7-1 1 BC1 T7_VT1 CAI 2", "-32764 T7_BT1A BT7-1 3 BC3 T7_VT3 LIT 5");
+                Assert.Equal(7m, SavedTotal());
             }, "DXV");
         }
 
@@ -143,6 +150,7 @@ namespace voucher.Tests
                 SelectInList();
                 AssertLines("stt_rec_tn1, so_ct_tn1, ln_tn1, ma_vt, dvt, so_luong",
                     "-32768 T7_TN1A KH7-1 1 T7_VT1 CAI 1", "-32764 T7_TN1A KH7-1 3 T7_VT4 CAI 6");
+                Assert.Equal(7m, SavedTotal());
             }, "DXV");
         }
 
