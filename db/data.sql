@@ -32,7 +32,7 @@ INSERT INTO dmttct (ma_ct, status, statusname, statusname2) VALUES
     ('DXV', '1', '1 - Chờ duyệt', '1 - Awaiting approval'),
     ('DXV', '2', '2 - Đã duyệt', '2 - Approved');
 
--- Codes the program distinguishes (DB-OBJECTS.md §7.6); code 7 has no meaning in the code.
+-- Codes the program distinguishes; code 7 has no meaning in the code.
 INSERT INTO dmmagd (ma_ct, ma_gd, ten_gd, ten_gd2, status) VALUES
     ('DXV',  1, 'Yêu cầu xuất theo lệnh sản xuất', 'Request for a production order', '1'),
     ('DXV',  2, 'Yêu cầu xuất theo yêu cầu khách hàng', 'Request required by a customer', '1'),

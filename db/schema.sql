@@ -26,7 +26,7 @@ CREATE FUNCTION bpchar_eq_int(character, integer) RETURNS boolean
 CREATE OPERATOR = (LEFTARG = character, RIGHTARG = integer, FUNCTION = bpchar_eq_int);
 
 -- ---------------------------------------------------------------------------------------------
--- System tables (contract: /tmp/contract.md)
+-- System tables
 -- ---------------------------------------------------------------------------------------------
 CREATE TABLE users (
     user_id   integer PRIMARY KEY,
@@ -337,7 +337,6 @@ CREATE TABLE ct00 (
     so_luong_xuat ud_float NOT NULL DEFAULT 0,
     PRIMARY KEY (stt_rec, ln)
 );
-CREATE INDEX ct00_kho_vt ON ct00 (ma_kho, ma_vt, ngay_ct);
 
 -- ---------------------------------------------------------------------------------------------
 -- Voucher tables of this program

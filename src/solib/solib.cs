@@ -22,17 +22,12 @@ namespace solib
 
     public static class Stock
     {
-        /// <summary>Stock on hand of an item in a warehouse, or in the warehouses of a comma list, from the stock ledger ct00.</summary>
-        public static decimal Get_Ton13(string maKho, string maVt)
+        /// <summary>Stock on hand of an item in a warehouse, or in the warehouses of a comma list, from the
+        /// stock ledger ct00; the ledger is always read as it is now, so recalc changes nothing.</summary>
+        public static decimal Get_Ton13(string maKho, string maVt, bool recalc = false)
         {
             return Public.Get_Decimal(Sql.SQLExecuteScalarWith(Public.cn,
                 "SELECT coalesce(sum(so_luong_nhap - so_luong_xuat), 0) FROM ct00 WHERE inlist(ma_kho, @p0) AND ma_vt = @p1", maKho ?? "", maVt ?? ""));
-        }
-
-        /// <summary>The same; the ledger is always read as it is now, so recalc changes nothing.</summary>
-        public static decimal Get_Ton13(string maKho, string maVt, bool recalc)
-        {
-            return Get_Ton13(maKho, maVt);
         }
     }
 }

@@ -19,8 +19,6 @@ namespace System.Data.OleDb
 
         public string ConnectionString { get; set; }
 
-        public ConnectionState State { get; private set; }
-
         /// <summary>The workbook file: the "Data Source" of the connection string.</summary>
         public string DataSource
         {
@@ -35,12 +33,10 @@ namespace System.Data.OleDb
         public void Open()
         {
             if (!File.Exists(DataSource)) throw new FileNotFoundException("The workbook is not there.", DataSource);
-            State = ConnectionState.Open;
         }
 
         public void Close()
         {
-            State = ConnectionState.Closed;
         }
     }
 }

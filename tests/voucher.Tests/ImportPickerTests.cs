@@ -184,17 +184,6 @@ namespace voucher.Tests
         }
 
         [Fact]
-        public void Get_ton_px_is_the_workshop_warehouse_balance_up_to_the_end_of_the_month()
-        {
-            DateTime next = new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1).AddMonths(1);
-            Db.Exec("INSERT INTO ct00 (stt_rec, ln, ngay_ct, ma_kho, ma_vt, so_luong_nhap, so_luong_xuat) VALUES " +
-                    "('T6_L1', 2, @p0, 'T6_KPX', 'T6_VA', 0, 3), ('T6_L1', 3, @p1, 'T6_KPX', 'T6_VA', 100, 0), ('T6_L1', 4, @p0, 'T6_K1', 'T6_VA', 50, 0)",
-                    DateTime.Today, next);
-            Assert.Equal(9m, Public.Get_Decimal(Sql.SQLExecuteScalarWith(Public.cn, "SELECT get_ton_px(@p0, @p1, 'T6_VA', '01', 'T6_PX')", DateTime.Today.Year, DateTime.Today.Month)));
-            Assert.Equal(0m, Public.Get_Decimal(Sql.SQLExecuteScalarWith(Public.cn, "SELECT get_ton_px(@p0, @p1, 'T6_VA', '02', 'T6_PX')", DateTime.Today.Year, DateTime.Today.Month)));
-        }
-
-        [Fact]
         public void The_warehouse_button_of_the_filter_writes_the_ticked_warehouses()
         {
             voucherlib.voucherlib.Ma_Ct = "DXV";

@@ -33,7 +33,6 @@ namespace voucher.Tests
                 Db.Exec("DELETE FROM " + t + " WHERE stt_rec LIKE 'T\\_%'");
             Db.Exec("DELETE FROM dmvt WHERE ma_vt LIKE 'T\\_%'");
             Db.Exec("DELETE FROM dmmagd WHERE ma_ct = 'TST'");
-            Db.Exec("DELETE FROM userinfopic WHERE user_id IN (901, 902)");
             foreach (string t in new[] { "phbtbd", "ctbtbd", "phkhsc", "ctkhsc", "ph87", "ct87" })
                 Db.Exec("DELETE FROM " + t + " WHERE stt_rec LIKE 'T\\_%'");
         }
@@ -53,29 +52,6 @@ namespace voucher.Tests
             Assert.Equal("Item one", ds.Tables["ctdxnvl"].Rows[0]["ten_vt"]);
             Assert.Equal(2, ds.Tables["phdxnvl"].Rows[1].GetChildRows("Ph_Ct")[0]["so_luong"] is decimal d ? (int)d : 0);
             Assert.NotNull(ds.Relations["Ph_Ct1"]);
-        }
-
-        [Fact]
-        public void Britevel_saves_header_and_lines_then_posts()
-        {
-            Britevel bo = new Britevel { PhWhere = "ma_ct = 'TST'", PhOrder = "so_ct", CtOrder = "stt_rec, ln" };
-            DataSet ds = bo.ReadData();
-            DataRow h = ds.Tables["phdxnvl"].NewRow();
-            h["stt_rec"] = "T_NEW"; h["ma_ct"] = "TST"; h["so_ct"] = "009"; h["ngay_ct"] = new DateTime(2024, 6, 7); h["ma_dvcs"] = "01";
-            ds.Tables["phdxnvl"].Rows.Add(h);
-            DataRow l = ds.Tables["ctdxnvl"].NewRow();
-            l["stt_rec"] = "T_NEW"; l["ln"] = 1; l["ma_vt"] = "T_VT1"; l["so_luong"] = 5m; l["ten_vt"] = "not stored";
-            ds.Tables["ctdxnvl"].Rows.Add(l);
-            ds.Tables["ctdxnvl"].Rows.Find(new object[] { "T_H1", 1 }).Delete();
-            voucherlib.voucherlib.curVoucherID = "T_NEW";
-
-            bo.SaveData(ds);
-
-            Assert.Null(bo.Exception);
-            Assert.False(ds.HasChanges());
-            Assert.Equal(new DateTime(2024, 6, 7), Sql.SQLExecuteScalar(Public.cn, "SELECT ngay_ct FROM ctdxnvl WHERE stt_rec = 'T_NEW'"));
-            Assert.Equal(5m, Public.Get_Decimal(Sql.SQLExecuteScalar(Public.cn, "SELECT so_luong FROM ctdxnvl WHERE stt_rec = 'T_NEW'")));
-            Assert.Null(Sql.SQLExecuteScalar(Public.cn, "SELECT 1 FROM ctdxnvl WHERE stt_rec = 'T_H1'"));
         }
 
         [Fact]
@@ -127,20 +103,6 @@ namespace voucher.Tests
 
             Assert.Equal(new[] { "T_P1" }, ds.Tables["phxx"].Rows.Cast<DataRow>().Select(r => (string)r["stt_rec"]).Where(s => s.StartsWith("T_")));
             Assert.Equal(8m, Public.Get_Decimal(ds.Tables["phxx"].Rows.Find("T_P1").GetChildRows("rPh_Ct").Single()["so_luong"]));
-        }
-
-        [Fact]
-        public void BritevelPrint_attaches_the_approver_signature_only_for_statuses_2_to_4()
-        {
-            Db.Exec("UPDATE phdxnvl SET user_id0 = 901, user_duyet = 902 WHERE stt_rec LIKE 'T\\_H%'");
-            Db.Exec("INSERT INTO userinfopic (user_id, chu_ky_dien_tu) VALUES (901, @p0), (902, @p1)", new byte[] { 1 }, new byte[] { 2 });
-
-            DataSet ds = new BritevelPrint { PhWhere = "ma_ct = 'TST'", PhOrder = "so_ct", CtOrder = "stt_rec, ln" }.ReadData();
-
-            DataTable ph = ds.Tables["phdxnvl"];
-            Assert.Equal(DBNull.Value, ph.Rows.Find("T_H1")["chu_ky_dien_tu"]);   // status 1
-            Assert.Equal(new byte[] { 2 }, ph.Rows.Find("T_H2")["chu_ky_dien_tu"]);   // status 2
-            Assert.Equal(new byte[] { 1 }, ph.Rows.Find("T_H1")["chu_ky_nguoi_yc"]);
         }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Linq;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using FA.Form.Control;
 using FA.Global;
@@ -13,13 +12,11 @@ namespace FA.Form
     /// <summary>
     /// Fills a text box with a comma list of codes chosen from the rows of a lookup definition
     /// (table lookup) under a condition. The list opens when made (the callers make one from a
-    /// button of the box), on F5 or a double click in the box, and when the box is left holding a
-    /// code not in the list; its codes start ticked, a click on the tick column or Space ticks a
+    /// button of the box); its codes start ticked, a click on the tick column or Space ticks a
     /// row, OK (Enter) writes the ticked codes, Cancel (Esc) keeps the box's known codes.
     /// </summary>
     public class Selectlib
     {
-        private static readonly ConditionalWeakTable<FATextBox, Selectlib> attached = new ConditionalWeakTable<FATextBox, Selectlib>();
         private readonly FATextBox box;
         private readonly string filter;
         private readonly DataRow def;
@@ -31,17 +28,6 @@ namespace FA.Form
             DataTable dt = Sql.GetTable(Public.syscn, "SELECT * FROM lookup WHERE id = @p0", table);
             if (dt.Rows.Count == 0) throw new ArgumentException("No lookup definition " + table);
             def = dt.Rows[0];
-            if (!attached.TryGetValue(box, out _))
-            {
-                attached.Add(box, this);
-                box.KeyDown += (s, e) => { if (e.KeyCode == Keys.F5) { e.Handled = true; Choose(); } };
-                box.DoubleClick += (s, e) => Choose();
-                box.Validated += (s, e) =>
-                {
-                    HashSet<string> known = new HashSet<string>(Codes(Rows()));
-                    if (Typed().Any(c => !known.Contains(c))) Choose();
-                };
-            }
             Choose();
         }
 

@@ -15,35 +15,26 @@ namespace FA.Global
         public static NpgsqlConnection cn;
         public static NpgsqlConnection syscn;
         public static string ConnectionString = "";
-        public static string SysConnectionString = "";
         public static string SysID = "";
         public static string M_LAN = "V";
         public static int M_ROUND_SL = 3;
         public static string FORMAT_SL = "#,##0.###";
         public static string Rpts_Path = "";
-        public static CultureInfo ci = CultureInfo.InvariantCulture;
+        public static CultureInfo ci = new CultureInfo("en-US");
 
-        /// <summary>Opens the data and system connections named in the config.</summary>
+        /// <summary>Opens the connection named in the config; the system tables are read through it too (syscn).</summary>
         public static void CreateConnetion()
         {
             ConnectionString = ConfigurationManager.AppSettings["ConnectionString"] ?? "";
-            SysConnectionString = ConfigurationManager.AppSettings["SysConnectionString"] ?? "";
             cn = new NpgsqlConnection(ConnectionString);
             cn.Open();
-            if (SysConnectionString == "" || SysConnectionString == ConnectionString)
-                syscn = cn;
-            else
-            {
-                syscn = new NpgsqlConnection(SysConnectionString);
-                syscn.Open();
-            }
+            syscn = cn;
         }
 
-        /// <summary>Reads the language, culture, report folder and the option values.</summary>
+        /// <summary>Reads the language, report folder and the option values.</summary>
         public static void CreatePublic()
         {
             M_LAN = (ConfigurationManager.AppSettings["Language"] ?? "V") == "E" ? "E" : "V";
-            ci = new CultureInfo(ConfigurationManager.AppSettings["Culture"] ?? "en-US");
             Rpts_Path = ConfigurationManager.AppSettings["Rpts_Path"] ?? "";
             if (Options.Str("M_ROUND_SL") != "") M_ROUND_SL = Get_Int(Options.Str("M_ROUND_SL"));
             if (Options.Str("FORMAT_SL") != "") FORMAT_SL = Options.Str("FORMAT_SL");
@@ -51,7 +42,6 @@ namespace FA.Global
 
         public static void CloseConnection()
         {
-            if (syscn != null && syscn != cn) syscn.Close();
             if (cn != null) cn.Close();
         }
 

@@ -154,13 +154,12 @@ namespace C1.Win.C1FlexGrid
             if (AutoResize) view.AutoResizeColumns(DataGridViewAutoSizeColumnsMode.AllCells);
         }
 
-        public event RowColEventHandler BeforeEdit;
         public event RowColEventHandler AfterEdit;
         public event RowColEventHandler BeforeAddRow;
         public event RowColEventHandler BeforeDeleteRow;
         public event RowColEventHandler AfterDeleteRow;
 
-        protected virtual void OnBeforeEdit(RowColEventArgs e) { BeforeEdit?.Invoke(this, e); }
+        protected virtual void OnBeforeEdit(RowColEventArgs e) { }
         protected virtual void OnAfterEdit(RowColEventArgs e) { AfterEdit?.Invoke(this, e); }
         protected virtual void OnBeforeAddRow(RowColEventArgs e) { BeforeAddRow?.Invoke(this, e); }
         protected virtual void OnBeforeDeleteRow(RowColEventArgs e) { BeforeDeleteRow?.Invoke(this, e); }

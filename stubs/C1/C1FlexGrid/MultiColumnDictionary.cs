@@ -33,10 +33,5 @@ namespace C1.Win.C1FlexGrid
             get { return base[KeyText(key)]; }
             set { base[KeyText(key)] = value; }
         }
-
-        public override void Add(object key, object value) { base.Add(KeyText(key), value); }
-        public override bool Contains(object key) { return base.Contains(KeyText(key)); }
-        public override bool ContainsKey(object key) { return base.ContainsKey(KeyText(key)); }
-        public override void Remove(object key) { base.Remove(KeyText(key)); }
     }
 }
