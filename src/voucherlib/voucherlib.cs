@@ -213,6 +213,8 @@ namespace voucherlib
         {
             if (M_MODE != 'U' || drvPh == null || Refused("edit")) return;
             if (!(bool)CallForm("Edit")) return;
+            // The action box starts from the voucher's own status, so an edit that chooses no other action keeps it.
+            if (cboActions != null) cboActions.SelectedValue = Public.Get_String(drvPh["status"]).Trim();
             M_MODE = 'E';
             Refresh();
             if (frmVoucherFirstControl != null) frmVoucherFirstControl.Focus();

@@ -181,7 +181,7 @@ namespace voucher.Tests
         }
 
         [Fact]
-        public void The_status_and_workshop_name_the_form_fills_in_are_saved()
+        public void The_status_and_workshop_name_the_form_fills_in_are_saved_and_an_edit_keeps_the_status()
         {
             Db.Exec("INSERT INTO ct87 (stt_rec, ln, ma_vt, so_luong) VALUES ('T5_P', 1, 'T5_VT', 100)");
             StartTests.Run(v =>
@@ -200,6 +200,12 @@ namespace voucher.Tests
                 Assert.Empty(StartTests.Alerts);
                 Assert.Equal("2", Saved("SELECT status FROM phdxnvl WHERE stt_rec = @p0"));
                 Assert.Equal("Bộ phận T5", Saved("SELECT ten_phan_xuong FROM phdxnvl WHERE stt_rec = @p0"));
+
+                ((FACombo)v.Controls.Find("cboAction", true)[0]).SelectedValue = "1";   // left in the box by another voucher
+                vl.Edit();
+                vl.drvPh["dien_giai"] = "T5 sửa";
+                vl.Save();
+                Assert.Equal("2", Saved("SELECT status FROM phdxnvl WHERE stt_rec = @p0"));
             }, "DXV");
         }
 
