@@ -99,8 +99,8 @@ namespace voucher
 
             if (Public.Get_String(txtMa_dvcs.Value) != "")
                 cWhere += string.Format(Strings.GetWordNum(Public.Get_String(txtMa_dvcs.Tag), 2, '#'), SqlText(Public.Get_String(txtMa_dvcs.Value)));
-            else
-                cWhere += string.Format(" AND inlist(ma_dvcs,'{0}')", ma_dvcs);
+            // The unit box matches by substring, so the branch rights always apply as well.
+            cWhere += string.Format(" AND inlist(ma_dvcs,'{0}')", ma_dvcs);
 
             // Matches vouchers whose trimmed number ends with the trimmed input.
             if (Public.Get_String(txtSo_Ct.Value) != "")
@@ -204,7 +204,7 @@ namespace voucher
 
             string ma_dvcs = SmRightsLib.VoucherRights.GetBranchRights();
             // The unit lookup offers only the units allowed by the branch rights, matching the
-            // fallback clause in cmdOk_Click.
+            // branch clause in cmdOk_Click.
             string filter = string.Format("inlist(ma_dvcs,'{0}')", ma_dvcs);
 
             new LookUpLib(txtMa_dvcs, lblTen_dvcs, false, true, filter, "dmdvcs");

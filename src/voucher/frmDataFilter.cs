@@ -52,7 +52,7 @@ namespace voucher
             string condition_dvcs = string.Format("inlist(ma_dvcs,'{0}')", DLDVCS);
             // Each lookup ties a code box to its name label, so a valid code shows its name beside
             // it.
-            LookUpLib lookdvcs = new LookUpLib(txtMa_dvcs, lblTen_dvcs, false, true, "1=1", "dmdvcs");
+            LookUpLib lookdvcs = new LookUpLib(txtMa_dvcs, lblTen_dvcs, false, true, condition_dvcs, "dmdvcs");
             // Workshops and teams come from the same dmbp table. Workshops are rows with bp_me_yn
             // = 1 and teams are rows with bp_me_yn = 0, so the two lists never overlap.
             LookUpLib lookphan_xuong = new LookUpLib(txtMa_phan_xuong, lblTen_phan_xuong, false, true, "bp_me_yn = 1", "dmbp");

@@ -236,7 +236,7 @@ namespace voucher
             ngay_ct_loc = Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ct"]);
             ngay_ct_loc2 = Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ct"]);
             TMPForm.StartPosition = FormStartPosition.CenterParent;
-            if (TMPForm.ShowDialog() != DialogResult.OK) return;
+            if (TMPForm.ShowDialog() != DialogResult.OK) { TMPForm.Dispose(); return; }
 
             string cWhere1 = "1=1";
             string cWhere2 = "1=1";
@@ -270,6 +270,7 @@ namespace voucher
                 // the proposal line.
                 cWhere2 = cWhere2 + string.Format(" AND EXISTS (SELECT 1 FROM dmvt WHERE a.ma_vt = ma_vt AND INLIST(ma_kho, '{0}'))", EscapeSqlLiteral(Get_String(TMPForm.txtMa_kho.Value)));
             }
+            TMPForm.Dispose();
             // Header filter is statuses 3, 4, 5 and ma_gd = 1. Line filter keeps only lines whose
             // ct87sp row still has close_yn = 0.
             ProcessData.GetDataFromPrevious(1, "ph87", "ct87",
@@ -378,7 +379,7 @@ namespace voucher
                 , "stt_rec_pd1b", "ln_pd1b", "so_ct_pd1b", ""
                 , ""
                 , "b.ma_vv as ma_vv_ct, b.ln_item as ln_item, b.ma_vt_item as ma_vt_item, c.ma_kho as ma_kho_vt, c.ma_version as ma_version_vt, d.ten_vv as ten_vv_ct"
-                , "LEFT JOIN ct87 b ON a.stt_rec = b.stt_rec AND a.ln = b.ln AND a.ln = b.ln LEFT JOIN dmvt c ON a.ma_vt = c.ma_vt LEFT JOIN dmvv d ON b.ma_vv = d.ma_vv"
+                , "LEFT JOIN ct87 b ON a.stt_rec = b.stt_rec AND a.ln = b.ln AND a.ln_item = b.ln_item LEFT JOIN dmvt c ON a.ma_vt = c.ma_vt LEFT JOIN dmvv d ON b.ma_vv = d.ma_vv"
                 , "", "");
 
             if (ProcessData.dsImp != null)

@@ -64,6 +64,7 @@ namespace voucher
             // has been cleared yet.
             if (frmCS.ShowDialog() != DialogResult.OK)
             {
+                frmCS.Dispose();
                 return;
             }
 
@@ -94,6 +95,7 @@ namespace voucher
             // stt_rec_rew, ln_rew and so_ct_rew. Item warehouse, version and job come from the
             // item master (dmvt), not from the rework line.
             Processlib.ProcessData.GetDataFromPrevious(1, "phrew", "ctrew", filter + " AND status IN ('2','3') AND ma_gd = 2 AND INLIST(ma_phan_xuong, '" + FA.Global.Public.Get_String(frmCS.txtMa_phan_xuong.Value).Replace("'", "''") + "')", mafilter + " AND 1=1", "sl_duyet", "phdxnvl", "ctdxnvl", "status <> '0'", "1=1", "so_luong", "Stt_rec_rew", "ln_rew", "so_ct_rew", "b.ten_bp as ten_phan_xuong", "LEFT JOIN dmbp b ON a.ma_phan_xuong = b.ma_bp", "b.ma_kho as ma_kho_vt, b.ma_version as ma_version_vt, b.ma_vv as ma_vv_ct, c.ten_vv as ten_vv_ct", "LEFT JOIN dmvt b ON a.ma_vt = b.ma_vt LEFT JOIN dmvv c ON b.ma_vv = c.ma_vv");
+            frmCS.Dispose();
 
 
 

@@ -111,15 +111,15 @@ using System;
                     row0["ton13"] = solib.Stock.Get_Ton13(Public.Get_String(drv["ma_kho"]), Public.Get_String(ma_vt), true);
                     row0["ln"] = lnNew;
 
+                    voucherlib.voucherlib.ListDataTables[1].Rows.Add(row0);
+                    // Each spreadsheet line reserves a block of line numbers; consecutive
+                    // lines differ by 8 in ln, so the first is Int16.MinValue (-32768) and the
+                    // second -32760, leaving room for whatever CreateBom1 adds after its
+                    // parent.
+                    lnNew += 8;
                     // Nếu là xuất không theo bom, thì không lọc, nếu là xuất có theo bom thì mới lọc
                     if (Public.Get_Int(voucherlib.voucherlib.drvPh["ma_gd"]) == 3)
                     {
-                        voucherlib.voucherlib.ListDataTables[1].Rows.Add(row0);
-                        // Each spreadsheet line reserves a block of line numbers; consecutive
-                        // lines differ by 8 in ln, so the first is Int16.MinValue (-32768) and the
-                        // second -32760, leaving room for whatever CreateBom1 adds after its
-                        // parent.
-                        lnNew += 8;
                         CreateBom1(ma_vt, row0); // Tìm kiếm BOM, thêm dòng
                     }
 
@@ -497,8 +497,7 @@ using System;
             {
                 frmList.dv[i]["tag"] = lType;
                 string pstt_rec = Public.Get_String(frmList.dv[i]["stt_rec"]);
-                // Each call refilters dvImp1 to one document, so after this loop dvImp1 shows only
-                // the last document's lines.
+                // Each call refilters dvImp1 to one document and then puts its filter back.
                 SelectRowsCtBT1(pstt_rec, lType);
             }
             frmList.drv.EndEdit();
@@ -534,11 +533,13 @@ using System;
 
         public static void SelectRowsCtBT1(string pstt_rec, int lType)
         {
+            string filter = dvImp1.RowFilter;
             dvImp1.RowFilter = "stt_rec = '" + pstt_rec + "'";
             for (int j = dvImp1.Count - 1, i = 0; i <= j; i++)
             {
                 dvImp1[i]["tag"] = lType;
             }
+            dvImp1.RowFilter = filter;
         }
 
         public void GetDataFromTN1()

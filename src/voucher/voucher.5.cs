@@ -58,8 +58,8 @@ namespace voucher
                         {
                             #region
                             // Narrows the detail view to this voucher's rows whose ln equals the
-                            // clicked row's ln_item. The filter is left in place afterwards, so
-                            // the grid bound to this view keeps showing only those rows.
+                            // clicked row's ln_item. The earlier filter is put back afterwards.
+                            string filter = voucherlib.voucherlib.ListDataViews[1].RowFilter;
                             voucherlib.voucherlib.ListDataViews[1].RowFilter = "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "' AND ln = '" + ln_item + "'";
                             // Every matching row takes the substitute's code, name, quantity and
                             // stock, and the issued quantity is reset to the same quantity.
@@ -86,6 +86,7 @@ namespace voucher
                                 }
                                 row.EndEdit();
                             }
+                            voucherlib.voucherlib.ListDataViews[1].RowFilter = filter;
                             #endregion  
                         }
                         // Runs whether the user answered Yes or No, so totals are recalculated
@@ -119,6 +120,9 @@ namespace voucher
             // lay so luong pd1
             string sql = "Select so_luong from ph87 where stt_rec = '" + SqlQuote(stt_rec_pd1) + "'";
             decimal m_so_luong_2 = Public.Get_Decimal(Sql.SQLExecuteScalar(Public.cn, sql));
+            // Without a header quantity there is nothing to rescale by, so the rows are left as
+            // they are.
+            if (m_so_luong_2 == 0) return;
 
             // Update so_luong
             decimal so_luong, so_luong0;
@@ -135,9 +139,7 @@ namespace voucher
                     dr.BeginEdit();
                     // Rescales the stored base component quantity by the ratio of the new quantity
                     // to the one saved on the ph87 header. Example: sl_pd1_0 = 40, header so_luong
-                    // = 200, new so_luong_pd1 = 50 gives 40 * 50 / 200 = 10. A header quantity of
-                    // zero or no ph87 row makes the divisor zero and throws DivideByZeroException
-                    // partway through the loop, leaving earlier rows already updated.
+                    // = 200, new so_luong_pd1 = 50 gives 40 * 50 / 200 = 10.
                     dr["so_luong"] = so_luong = so_luong0 * Public.Get_Decimal(so_luong_pd1) / Public.Get_Decimal(m_so_luong_2);
                     dr["so_luong_pd1"] = so_luong_pd1;
                     dr.EndEdit();

@@ -33,18 +33,18 @@ namespace voucher
         /// <returns></returns>
         public bool Save()
         {
-            try
+            // Selecting a cell in each detail grid moves the focus off any cell still being
+            // edited, so its value is committed to the data view before the checks read it.
+            // An error in one grid is ignored and the next grid is still selected.
+            for (int i = 0; i < voucherlib.voucherlib.ListGridDetails.Length; i++)
             {
-                // Selecting a cell in each detail grid moves the focus off any cell still being
-                // edited, so its value is committed to the data view before the checks read it.
-                // Errors here are ignored.
-                for (int i = 0; i < voucherlib.voucherlib.ListGridDetails.Length; i++)
+                try
                 {
                     voucherlib.voucherlib.ListGridDetails[i].Select(1, 1);
                 }
-            }
-            catch
-            {
+                catch
+                {
+                }
             }
 
             #region Kiểm tra phiếu yêu cầu xuất để sản xuất
@@ -316,11 +316,11 @@ namespace voucher
                         string ngaydau = Public.Convert_to_en_US(Public.Get_String(Sql.SQLExecuteScalar(Public.cn, "select getstartdateofcycle('" + thang1 + "', '" + nam1 + "')")));
                         string ngaycuoi = Public.Convert_to_en_US(Public.Get_String(Sql.SQLExecuteScalar(Public.cn, "select getenddateofcycle('" + thang1 + "', '" + nam1 + "')")));
                         string sql_ph1 = "select 1 from ct96 a left join ph96 b on a.stt_rec = b.stt_rec where a.ma_vt = '" + SqlText(ma_vt) + "' and b.ngay_ct between '" + ngaydau + "' and '" + ngaycuoi + "' ";
-                        // "select 1" gives 1 when a matching row exists and 0 otherwise, so tz1,
-                        // dem2 and tz3 are existence flags, not counts.
+                        // "select 1" gives 1 when a matching row exists and 0 otherwise, so tz1
+                        // and tz3 are existence flags; dem2 counts the requests of the item.
                         int tz1 = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, sql_ph1));
 
-                        string sql_ph2 = "select 1 from ctdxnvl a left join phdxnvl b on a.stt_rec = b.stt_rec where a.ma_vt = '" + SqlText(ma_vt) + "' and b.ma_gd = '" + ma_gd + "' and b.ma_kh = '" + SqlText(ma_kh2) + "' and b.ngay_ct between '" + ngaydau + "' and '" + ngaycuoi + "' ";
+                        string sql_ph2 = "select count(distinct a.stt_rec) from ctdxnvl a left join phdxnvl b on a.stt_rec = b.stt_rec where a.ma_vt = '" + SqlText(ma_vt) + "' and b.ma_gd = '" + ma_gd + "' and b.ma_kh = '" + SqlText(ma_kh2) + "' and b.ngay_ct between '" + ngaydau + "' and '" + ngaycuoi + "' ";
                         int dem2 = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, sql_ph2));
 
                         // The three test allowances come from the dmdmtest1 row for this
@@ -340,8 +340,8 @@ namespace voucher
                         decimal tientatxx = Public.Get_Decimal(Sql.SQLExecuteScalar(Public.cn, sql5));
                         
 
-                        // With no DO for the item in the cycle, ma_gd 10 only warns and sets
-                        // status "1". The loop continues, so a later line can still set "2".
+                        // With no DO for the item in the cycle, ma_gd 10 warns, sets status "1"
+                        // and the loop stops.
                         if (tz1 == 0 && ma_gd == 10)
                         {
                             Msg.Alert(string.Format("Mã {0} chưa đươc làm DO !", ma_vt));
@@ -352,6 +352,7 @@ namespace voucher
                                 voucherlib.voucherlib.drvPh.EndEdit();
                                 voucherlib.voucherlib.drvPh["app_yn"] = 0;
                                 dr["app_yn_i"] = 0;
+                                break;
                             }                            
 
                         }

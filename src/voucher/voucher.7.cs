@@ -153,6 +153,7 @@ namespace voucher
                     else Global.reportlib.PrintReport(numberCopy);
                 }
             }
+            print.Dispose();
 		}
 		#endregion
 

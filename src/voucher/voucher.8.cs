@@ -64,6 +64,7 @@ namespace voucher
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtLoai_ecn.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).lblLoai_ECN.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).lblLoai_ECN1.Visible = false;
+                    ((voucher)voucherlib.voucherlib.frmVoucher).txtEcn_yn.Visible = ((voucher)voucherlib.voucherlib.frmVoucher).faLabel9.Visible = ((voucher)voucherlib.voucherlib.frmVoucher).faLabel12.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_kh.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtTen_kh.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).lblMa_kh.Visible = false;
@@ -108,6 +109,7 @@ namespace voucher
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtLoai_ecn.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).lblLoai_ECN.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).lblLoai_ECN1.Visible = false;
+                    ((voucher)voucherlib.voucherlib.frmVoucher).txtEcn_yn.Visible = ((voucher)voucherlib.voucherlib.frmVoucher).faLabel9.Visible = ((voucher)voucherlib.voucherlib.frmVoucher).faLabel12.Visible = false;
 
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_kh.Visible = true;
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtTen_kh.Visible = true;
@@ -152,9 +154,8 @@ namespace voucher
                     voucherlib.voucherlib.ListGridDetails[0].Cols["so_ct_pxa"].Visible = false;
                     voucherlib.voucherlib.ListGridDetails[0].Cols["so_ct_pxb"].Visible = false;
                     voucherlib.voucherlib.ListGridDetails[0].Cols["so_ct_pnd"].Visible = false;
-                    // txtEcn_yn, faLabel9 and faLabel12 are set visible only in this branch, and
-                    // no branch hides them. Once a type 3 document has been shown, they stay
-                    // visible for every later type.
+                    // txtEcn_yn, faLabel9 and faLabel12 are set visible only in this branch;
+                    // the other branches hide them.
                     voucherlib.voucherlib.ListGridDetails[0].Cols["so_ct_pd1b"].Visible = false;
 
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtLoai_ecn.Visible = true;
@@ -211,6 +212,7 @@ namespace voucher
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtLoai_ecn.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).lblLoai_ECN.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).lblLoai_ECN1.Visible = false;
+                    ((voucher)voucherlib.voucherlib.frmVoucher).txtEcn_yn.Visible = ((voucher)voucherlib.voucherlib.frmVoucher).faLabel9.Visible = ((voucher)voucherlib.voucherlib.frmVoucher).faLabel12.Visible = false;
 
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_kh.Visible = true;
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtTen_kh.Visible = true;
@@ -244,6 +246,7 @@ namespace voucher
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtLoai_ecn.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).lblLoai_ECN.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).lblLoai_ECN1.Visible = false;
+                    ((voucher)voucherlib.voucherlib.frmVoucher).txtEcn_yn.Visible = ((voucher)voucherlib.voucherlib.frmVoucher).faLabel9.Visible = ((voucher)voucherlib.voucherlib.frmVoucher).faLabel12.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_kh.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtTen_kh.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).lblMa_kh.Visible = false;
@@ -271,6 +274,7 @@ namespace voucher
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtLoai_ecn.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).lblLoai_ECN.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).lblLoai_ECN1.Visible = false;
+                    ((voucher)voucherlib.voucherlib.frmVoucher).txtEcn_yn.Visible = ((voucher)voucherlib.voucherlib.frmVoucher).faLabel9.Visible = ((voucher)voucherlib.voucherlib.frmVoucher).faLabel12.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_kh.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtTen_kh.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).lblMa_kh.Visible = false;
@@ -323,6 +327,7 @@ namespace voucher
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtLoai_ecn.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).lblLoai_ECN.Visible = false;
                     ((voucher)voucherlib.voucherlib.frmVoucher).lblLoai_ECN1.Visible = false;
+                    ((voucher)voucherlib.voucherlib.frmVoucher).txtEcn_yn.Visible = ((voucher)voucherlib.voucherlib.frmVoucher).faLabel9.Visible = ((voucher)voucherlib.voucherlib.frmVoucher).faLabel12.Visible = false;
 
 
                     ((voucher)voucherlib.voucherlib.frmVoucher).txtMa_kh.Visible = true;

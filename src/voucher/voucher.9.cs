@@ -58,14 +58,13 @@ namespace voucher
                 // Xóa cấu trúc trc đó ở mã sp đó
                 try
                 {
-                    // Deleting while iterating the view can throw once the view shrinks; the empty
-                    // catch ends the loop there, so earlier component lines of this product may be
-                    // left behind.
+                    // Deleting while iterating the view can throw once the view shrinks; the error
+                    // is shown and no new components are added next to the old ones.
                     foreach (DataRowView drv1 in voucherlib.voucherlib.ListDataViews[2])
                         if (Global.Public.Get_String(drv["ln"]) == Global.Public.Get_String(drv1["ln_item"]))
                             drv1.Delete();
                 }
-                catch { }
+                catch (Exception ex) { Global.Msg.Alert(ex.Message); return; }
 
                 // Lines are numbered in steps of 8. A fresh detail list starts from
                 // Int16.MinValue; otherwise numbering continues 8 past the highest ln already used

@@ -375,16 +375,17 @@ namespace voucher
             MenuItem mnuTmp = sender as MenuItem;
             switch (mnuTmp.Index)
             {
-                // Index 0 selects: import, then close the active form. If the import throws, only
-                // the list form is closed.
+                // Index 0 selects: import, then close the active form. If the import throws, its
+                // error is shown and only the list form is closed.
                 case 0:
                     try
                     {
                         ImportItemLSX_Old();
                         System.Windows.Forms.Form.ActiveForm.Close();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        Msg.Alert(ex.Message);
                         formMain.Close();
                     }
 
@@ -413,8 +414,9 @@ namespace voucher
                         ImportItemLSX_Old();
                         System.Windows.Forms.Form.ActiveForm.Close();
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        Msg.Alert(ex.Message);
                         formMain.Close();
                     }
 

@@ -187,14 +187,16 @@ namespace voucher
 
 		public static void SelectRowsCtTN1( string pstt_rec, int lType )
 		{
-			// This overwrites dvImp1's filter, so after a select-all pass the detail view is left
-			// filtered to the last header's stt_rec.
+			// dvImp1's filter is narrowed to pstt_rec for the tagging, then put back, so the
+			// detail view keeps showing the current header's lines.
+			string filter = dvImp1.RowFilter;
 			dvImp1.RowFilter = "stt_rec = '" + pstt_rec + "'";
 			int n = dvImp1.Count -1;
 			for( int i = 0; i <= n; i++ )
 			{
 				dvImp1[i]["tag"] = lType;
 			}
+			dvImp1.RowFilter = filter;
 		}
 
 		private void GridCt_AfterDeleteRow( object sender, C1.Win.C1FlexGrid.RowColEventArgs e )
@@ -239,14 +241,14 @@ namespace voucher
 				try
 				{
 					// Deleting from a DataView while enumerating it can throw once the view
-					// changes; the empty catch swallows that, so some old components of this line
-					// may remain after the exception.
+					// changes; the error is shown and no new components are added next to the
+					// old ones.
 					foreach (DataRowView drView in voucherlib.voucherlib.ListDataViews[2])
 						if (Public.Get_String(drv["ln"]) == Public.Get_String(drView["ln_item"]))
 							drView.Delete();
 
 				}
-				catch { };
+				catch (Exception ex) { Msg.Alert(ex.Message); return; };
 
 				int ln = -32768;
                 if (voucherlib.voucherlib.ListDataViews[2].Count != 0) ln = Public.Get_Int(voucherlib.voucherlib.ListDataTables[2].Compute("MAX(ln)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'")) + 8;
@@ -612,6 +614,7 @@ namespace voucher
 					if (ma_kho == Public.Get_String(myGrid.Tag))
 						return;
 					FA.Form.LookUpLib lookma_kho = new FA.Form.LookUpLib(ma_kho, true, true, "1 = 1", "dmkho");
+					if (lookma_kho.drvReturn != null) drv["ma_kho"] = ma_kho = Public.Get_String(lookma_kho.drvReturn["ma_kho"]);
 					drv["ton13"] = Stock.Get_Ton13(ma_kho, ma_vt, (df.st_recalc == 1 ? true : false));
 
 					break;

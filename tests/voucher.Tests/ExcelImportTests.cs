@@ -55,14 +55,14 @@ namespace voucher.Tests
             }
         }
 
-        /// <summary>Adds a code-3 voucher and runs the menu's import while a timer answers frmOpenExcel
+        /// <summary>Adds a voucher of code maGd and runs the menu's import while a timer answers frmOpenExcel
         /// (sheet null: Cancel); look then gets the lines and the components of the voucher.</summary>
-        private static void Import(string sheet, Action<DataRowView[], DataRowView[]> look, Action before = null)
+        private static void Import(string sheet, Action<DataRowView[], DataRowView[]> look, Action before = null, int maGd = 3)
         {
             StartTests.Run(v =>
             {
                 voucherlib.voucherlib.New();
-                voucherlib.voucherlib.drvPh["ma_gd"] = 3;
+                voucherlib.voucherlib.drvPh["ma_gd"] = maGd;
                 before?.Invoke();
                 Timer timer = new Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
@@ -112,6 +112,17 @@ namespace voucher.Tests
                 string[] ln = Col(lines, "ln");
                 Assert.Equal(new[] { ln[0], ln[0], ln[1] }, Col(parts, "ln_item"));
             });
+        }
+
+        [Fact]
+        public void On_a_voucher_of_another_code_the_rows_become_lines_without_components()
+        {
+            Write(new object[] { "T8_P1", "T8_BOX", "T8_K1", 5 });
+            Import("Items$", (lines, parts) =>
+            {
+                Assert.Equal(new[] { "T8_P1" }, Col(lines, "ma_vt"));
+                Assert.Empty(parts);
+            }, maGd: 2);
         }
 
         [Fact]

@@ -146,6 +146,8 @@ namespace voucher.Tests
                 WithFilter<frmDataFilterTN1>(f => { f.txtNgay_Ct1.Value = From; f.txtMa_tb.Value = "T7_TB1"; }, v.GetDataFromTN1);
                 GoTo("T7_TN1A");
                 Click();
+                Key(Keys.Control | Keys.U);   // unticks every plan, each plan's lines in turn
+                Key(Keys.Space);              // ticks the current plan again with its lines
                 voucher.dvImp1.Table.Select("stt_rec = 'T7_TN1A' AND ln = 2")[0]["tag"] = 0;
                 SelectInList();
                 AssertLines("stt_rec_tn1, so_ct_tn1, ln_tn1, ma_vt, dvt, so_luong",
@@ -193,6 +195,10 @@ namespace voucher.Tests
                 Assert.Equal(new[] { 1, 1, 1, 1, 1, 1 }, new[] { Tag(a), Tag(b) }.Concat(LineTags("T7_BT1A")).Concat(LineTags("T7_BT1B")));
                 Key(Keys.Control | Keys.U);
                 Assert.Equal(new[] { 0, 0, 0, 0, 0, 0 }, new[] { Tag(a), Tag(b) }.Concat(LineTags("T7_BT1A")).Concat(LineTags("T7_BT1B")));
+                GoTo("T7_BT1A");
+                Key(Keys.Control | Keys.U);
+                Key(Keys.Space);              // after Ctrl+U, the current document's lines
+                Assert.Equal(new[] { 1, 0, 1, 1, 1, 0 }, new[] { Tag(a), Tag(b) }.Concat(LineTags("T7_BT1A")).Concat(LineTags("T7_BT1B")));
                 frmList.FormList.Close();
             }, "DXV");
         }

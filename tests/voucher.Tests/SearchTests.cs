@@ -18,7 +18,7 @@ namespace voucher.Tests
         {
             Dispose();
             Db.Exec("INSERT INTO phdxnvl (stt_rec, ma_ct, so_ct, ngay_ct, ma_dvcs, ma_gd, status, user_id0) VALUES " +
-                    "('T10_1', 'DXV', '9001', '2020-01-01', '01', 2, '1', 1), ('T10_2', 'DXV', '9002', '2020-01-02', '01', 2, '1', 1), ('T10_3', 'DXV', '9003', '2020-01-03', '01', 13, '1', 910)");
+                    "('T10_1', 'DXV', '9001', '2020-01-01', '01', 2, '1', 1), ('T10_2', 'DXV', '9002', '2020-01-02', '01', 2, '1', 1), ('T10_3', 'DXV', '9003', '2020-01-03', '01', 13, '1', 910), ('T10_4', 'DXV', '9004', '2020-01-04', '101', 2, '1', 910)");
             Db.Exec("INSERT INTO ctdxnvl (stt_rec, ln, ma_vt, so_luong) VALUES ('T10_1', 1, 'T10_A', 1), ('T10_2', 1, 'T10_B', 1), ('T10_3', 1, 'T10_A', 1)");
             Db.Exec("INSERT INTO users (user_id, user_name, password, ma_dvcs, is_admin) VALUES (910, 'T10_user', 'x', '01', 0)");
         }
@@ -148,12 +148,12 @@ namespace voucher.Tests
         }
 
         [Fact]
-        public void A_user_without_read_rights_finds_only_their_own_vouchers()
+        public void A_user_without_read_rights_finds_only_their_own_vouchers_of_their_units()
         {
             StartTests.Run(v =>
             {
                 Security.Login("T10_user", "x");
-                Search(0, "txtSo_Ct1", "9001", "txtSo_Ct2", "9003");
+                Search(0, "txtSo_Ct1", "9001", "txtSo_Ct2", "9004");   // unit box "01" as loaded; T10_4 is of unit 101
                 Security.Login("admin", "admin");
                 Assert.Equal(new[] { "T10_3" }, Loaded());
             }, "DXV");

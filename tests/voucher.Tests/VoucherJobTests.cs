@@ -28,7 +28,7 @@ namespace voucher.Tests
             Db.Exec("DELETE FROM phdxnvl WHERE stt_rec IN (SELECT stt_rec FROM ctdxnvl WHERE ma_vt = 'T5_VT')");
             Db.Exec("DELETE FROM ctdxnvl WHERE ma_vt LIKE 'T5\\_%'");
             Db.Exec("DELETE FROM ctdxnvl2 WHERE ma_vt LIKE 'T5\\_%'");
-            foreach (string t in new[] { "dmvt WHERE ma_vt", "dmkh WHERE ma_kh", "dmbp WHERE ma_bp", "ct00 WHERE stt_rec", "dmctdf WHERE ma_ct", "ph84 WHERE stt_rec", "ct84 WHERE stt_rec", "ct87 WHERE stt_rec", "ph87 WHERE stt_rec" })
+            foreach (string t in new[] { "dmvt WHERE ma_vt", "dmkh WHERE ma_kh", "dmbp WHERE ma_bp", "ct00 WHERE stt_rec", "dmctdf WHERE ma_ct", "ph84 WHERE stt_rec", "ct84 WHERE stt_rec", "ct87 WHERE stt_rec", "ph87 WHERE stt_rec", "dmkho WHERE ma_kho", "dmdmtest1 WHERE nhom_sp" })
                 Db.Exec("DELETE FROM " + t + " LIKE 'T5\\_%'");
             Db.Exec("DELETE FROM dmdmvtphu1 WHERE ma_vt LIKE 'T5\\_%'");
             StartTests.Answer = System.Windows.Forms.DialogResult.Yes;
@@ -114,6 +114,28 @@ namespace voucher.Tests
             }, "DXV");
         }
 
+        [Theory]
+        [InlineData(10, 0, "Mã T5_VT chưa đươc làm DO !")]
+        [InlineData(11, 3, "Mã T5_VT đã được làm xuất Test mới 3 lần trong một tháng ! Cần phải duyệt")]
+        public void A_test_issue_without_a_DO_or_requested_too_often_awaits_approval(int maGd, int earlier, string message)
+        {
+            Db.Exec("UPDATE dmvt SET nhom_sp = 'T5_G' WHERE ma_vt = 'T5_VT'");
+            Db.Exec("INSERT INTO dmdmtest1 (ma_phan_xuong, nhom_sp, ma_kh, ngay_bd, ngay_kt, so_luong_test_do, so_luong_test_moi) VALUES ('', 'T5_G', '', '2000-01-01', '2100-01-01', 10, 10)");
+            for (int i = 1; i <= earlier; i++)   // earlier requests of the item this month
+            {
+                Db.Exec("INSERT INTO phdxnvl (stt_rec, ma_ct, ngay_ct, ma_gd, status) VALUES (@p0, 'DXV', current_date, @p1, '1')", "T5_E" + i, maGd);
+                Db.Exec("INSERT INTO ctdxnvl (stt_rec, ln, ma_vt, so_luong) VALUES (@p0, 1, 'T5_VT', 1)", "T5_E" + i);
+            }
+            StartTests.Run(v =>
+            {
+                NewVoucher(v, maGd, 3m);   // within the allowance of 10
+                vl.Save();
+                Assert.Equal(message, StartTests.Alerts.Single());
+                Assert.Equal("1", Saved("SELECT status FROM phdxnvl WHERE stt_rec = @p0"));
+                Assert.Equal(0, Public.Get_Int(Saved("SELECT app_yn_i FROM ctdxnvl WHERE stt_rec = @p0")));
+            }, "DXV");
+        }
+
         [Fact]
         public void Edit_is_refused_once_an_issue_slip_draws_on_the_voucher_and_delete_removes_it()
         {
@@ -162,6 +184,55 @@ namespace voucher.Tests
         }
 
         [Fact]
+        public void The_ECN_flag_is_shown_for_code_3_only()
+        {
+            StartTests.Run(v =>
+            {
+                System.Windows.Forms.Control flag = v.Controls.Find("txtEcn_yn", true)[0];
+                vl.New();
+                foreach (int code in new[] { 3, 2 })
+                {
+                    v.txtMa_Gd.Value = code;
+                    Invoke(v, "txtMa_Gd_Validated", v.txtMa_Gd, EventArgs.Empty);
+                    Assert.Equal(code == 3, flag.Visible);
+                }
+            }, "DXV");
+        }
+
+        [Fact]
+        public void A_warehouse_picked_from_the_list_for_a_component_is_written_with_its_stock()
+        {
+            Db.Exec("INSERT INTO dmkho (ma_kho, ten_kho) VALUES ('T5_K', 'Kho T5')");
+            StartTests.Run(v =>
+            {
+                NewVoucher(v, 3, 1m);
+                vl.ListGridDetails[0].Select(1, 1);                  // the line the component belongs to
+                DataRow part = vl.ListDataTables[2].NewRow();
+                part["stt_rec"] = vl.curVoucherID;
+                part["ln_item"] = vl.ListDataViews[1][0]["ln"];
+                part["ma_vt"] = "T5_VT";
+                part["ma_kho"] = "T5";                               // typed: no such warehouse, so the list opens
+                vl.ListDataTables[2].Rows.Add(part);
+                FAGrid grid = vl.ListGridDetails[1];
+                grid.Tag = "";
+                System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 100 };
+                answer.Tick += (s, e) =>
+                {
+                    System.Windows.Forms.Form list = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Modal && f.Controls.Count == 1 && f.Controls[0] is FAGrid);
+                    if (list == null) return;
+                    answer.Stop();
+                    typeof(System.Windows.Forms.Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                        .Invoke(list.Controls[0].Controls[0], new object[] { EventArgs.Empty });   // on its first row, T5_K
+                };
+                answer.Start();
+                Invoke(v, "GridCt1_AfterEdit", grid, new RowColEventArgs(1, Enumerable.Range(1, grid.Cols.Count - 1).First(c => grid.Cols[c].Name == "ma_kho")));
+                answer.Dispose();
+                Assert.Equal("T5_K", part["ma_kho"]);
+                Assert.Equal(7m, Public.Get_Decimal(part["ton13"]));
+            }, "DXV");
+        }
+
+        [Fact]
         public void A_new_product_quantity_rescales_the_lines_of_its_order()
         {
             Db.Exec("INSERT INTO ph87 (stt_rec, so_luong) VALUES ('T5_P', 200)");
@@ -177,6 +248,12 @@ namespace voucher.Tests
                 Invoke(v, "GridCt_AfterEdit", grid, new RowColEventArgs(1, Enumerable.Range(1, grid.Cols.Count - 1).First(c => grid.Cols[c].Name == "so_luong_pd1")));
                 Assert.Equal(10m, Public.Get_Decimal(line["so_luong"]));   // 40 * 50 / 200
                 Assert.Equal(10m, Public.Get_Decimal(vl.drvPh["t_so_luong"]));
+
+                line["stt_rec_pd1"] = "T5_Q";                               // an order with no header quantity
+                line["so_luong_pd1"] = 60m;
+                grid.Tag = 50m;
+                Invoke(v, "GridCt_AfterEdit", grid, new RowColEventArgs(1, Enumerable.Range(1, grid.Cols.Count - 1).First(c => grid.Cols[c].Name == "so_luong_pd1")));
+                Assert.Equal(10m, Public.Get_Decimal(line["so_luong"]));   // left as it was
             }, "DXV");
         }
 
