@@ -52,13 +52,16 @@ namespace voucher.Tests
             Assert.Equal("Item one", ds.Tables["ctdxnvl"].Rows[0]["ten_vt"]);
             Assert.Equal(2, ds.Tables["phdxnvl"].Rows[1].GetChildRows("Ph_Ct")[0]["so_luong"] is decimal d ? (int)d : 0);
             Assert.NotNull(ds.Relations["Ph_Ct1"]);
+            Assert.Equal("T_H2", ds.Tables["phdxnvl"].Rows[1].GetChildRows("Ph_Ct2").Single()["stt_rec"]);
         }
 
         [Fact]
-        public void A_failed_save_is_reported_and_keeps_the_changes()
+        public void A_failed_save_is_reported_keeps_the_changes_and_posts_nothing()
         {
             Britevel bo = new Britevel { PhWhere = "ma_ct = 'TST'", PhOrder = "so_ct", CtOrder = "stt_rec, ln" };
             DataSet ds = bo.ReadData();
+            voucherlib.voucherlib.curVoucherID = "T_H1";                        // the voucher posting is run for
+            ds.Tables["phdxnvl"].Rows.Find("T_H1")["ngay_ct"] = new DateTime(2024, 6, 1);
             DataRow l = ds.Tables["ctdxnvl"].NewRow();
             l["stt_rec"] = "T_H1"; l["ln"] = 2; l["ma_vt"] = new string('x', 40);   // longer than ud_ma
             ds.Tables["ctdxnvl"].Rows.Add(l);
@@ -67,6 +70,7 @@ namespace voucher.Tests
 
             Assert.NotNull(bo.Exception);
             Assert.NotNull(ds.Tables["ctdxnvl"].GetChanges());
+            Assert.IsType<DBNull>(Sql.SQLExecuteScalarWith(Public.cn, "SELECT ngay_ct FROM ctdxnvl WHERE stt_rec = 'T_H1' AND ln = 1"));   // not posted
         }
 
         [Fact]

@@ -108,6 +108,7 @@ namespace PELDERIX.Business
                 PhCtRelation2 = new DataRelation("Ph_Ct2", tablePhDC.Columns["stt_rec"], tableCt2DC.Columns["stt_rec"]);
                 ods.Relations.Add(PhCtRelation);
                 ods.Relations.Add(PhCtRelation1);
+                ods.Relations.Add(PhCtRelation2);
                 // The affected count reports headers read, not child lines.
                 AffectedRecords = tierPhDC.AffectedRecords;
                 // Rows start unchanged, so a later GetChanges returns only the user's edits.
@@ -197,10 +198,6 @@ namespace PELDERIX.Business
                         if (tableSaveCurrentCt2DC != null)
                             tierSaveCt2DC.SaveData(tableSaveCurrentCt2DC);
 
-                        // Posting runs before any tier error is checked, so it runs even if a save
-                        // above failed.
-                        PELDERIX.Data.PostDXV.Post();
-
                         // Table: CtDC
                         if (tierSaveCtDC.Exception != null)
                         {
@@ -255,6 +252,9 @@ namespace PELDERIX.Business
                             AffectedRecords = tierSavePhDC.AffectedRecords;
                             dsDataSet.Tables["phdxnvl"].AcceptChanges();
                         }
+
+                        // Posting runs only once every table above was saved.
+                        PELDERIX.Data.PostDXV.Post();
                     }
                 }
             }

@@ -64,6 +64,7 @@ namespace PELDERIX.Business
             string _Temp = string.Empty;
 
             string[] names = theKeys.GetSubKeyNames();
+            theKeys.Close();
             // Returns the label of the first recognised subkey in registry enumeration order, not
             // the newest version; an empty string means no listed key was found.
             foreach (string keyName in names)

@@ -170,9 +170,6 @@ namespace PELDERIX.Business
                         tbPhdata = new Table("phdxnvl");
                         if (dtPhChanges != null) tbPhdata.SaveData(dtPhChanges);
                         if (dtCtChanges != null) tbCtdata.SaveData(dtCtChanges);
-                        // Posting runs before either table's error is checked, so it also runs
-                        // after a failed save.
-                        PostDXV.Post();
                         if (tbCtdata.Exception != null)
                         {
                             // AffectedRecords ends with the header count when both saves succeed,
@@ -194,6 +191,8 @@ namespace PELDERIX.Business
                         else
                             AffectedRecords = tbPhdata.AffectedRecords;
                         dsDataSet.Tables["phdxnvl"].AcceptChanges();
+                        // Posting runs only once both tables were saved.
+                        PostDXV.Post();
                     }
                 }
             }
