@@ -317,7 +317,8 @@ namespace voucher
                         string ngaycuoi = Public.Convert_to_en_US(Public.Get_String(Sql.SQLExecuteScalar(Public.cn, "select getenddateofcycle('" + thang1 + "', '" + nam1 + "')")));
                         string sql_ph1 = "select 1 from ct96 a left join ph96 b on a.stt_rec = b.stt_rec where a.ma_vt = '" + SqlText(ma_vt) + "' and b.ngay_ct between '" + ngaydau + "' and '" + ngaycuoi + "' ";
                         // "select 1" gives 1 when a matching row exists and 0 otherwise, so tz1
-                        // and tz3 are existence flags; dem2 counts the requests of the item.
+                        // and tz3 are existence flags; dem2 counts the vouchers of this code and customer
+                        // that requested the item in the cycle.
                         int tz1 = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, sql_ph1));
 
                         string sql_ph2 = "select count(distinct a.stt_rec) from ctdxnvl a left join phdxnvl b on a.stt_rec = b.stt_rec where a.ma_vt = '" + SqlText(ma_vt) + "' and b.ma_gd = '" + ma_gd + "' and b.ma_kh = '" + SqlText(ma_kh2) + "' and b.ngay_ct between '" + ngaydau + "' and '" + ngaycuoi + "' ";

@@ -11,7 +11,7 @@ using Xunit;
 namespace voucher.Tests
 {
     /// <summary>
-    /// Lines from a workbook (menu entry RetrieveItemsFromExcel, transaction code 3): the test writes
+    /// Lines from a workbook (menu entry RetrieveItemsFromExcel, mostly on transaction code 3): the test writes
     /// the workbook, adds a voucher in the running program and answers frmOpenExcel as a user would.
     /// </summary>
     [Collection("db")]
