@@ -14,7 +14,7 @@ CREATE SCHEMA public;
 CREATE DOMAIN ud_ma     AS varchar(32);    -- codes and keys
 CREATE DOMAIN ud_ten    AS varchar(256);   -- names
 CREATE DOMAIN ud_float  AS numeric;        -- quantities
--- Status codes '0'..'5', '*'. character(1), not varchar(1): voucher.6.cs:79 compares
+-- Status codes '0'..'5', '*'. character(1), not varchar(1): voucher.Save.cs compares
 -- phdxnvl.status = 0 (an integer) while everything else compares it with text literals; with
 -- character(1) the built-in bpchar = bpchar still takes the text literals and the operator below
 -- takes the integer. (An "=" for varchar/integer would be chosen for every varchar = 'literal'
@@ -133,7 +133,7 @@ CREATE TABLE dmttct (
 );
 
 -- Voucher defaults per unit and voucher type: solib.VoucherDefault(ma_dvcs, ma_ct).
--- allow_xuat_am = 1: the save refuses a request above the stock on hand (voucher.6.cs:268);
+-- allow_xuat_am = 1: the save refuses a request above the stock on hand (voucher.Save.cs);
 -- ds_kho13: stock warehouse for items without one; st_recalc = 1: recompute stock (recalc flag).
 CREATE TABLE dmctdf (
     ma_dvcs       ud_ma NOT NULL,
@@ -201,7 +201,7 @@ CREATE TABLE dmmagd (                      -- transaction types per voucher type
     PRIMARY KEY (ma_ct, ma_gd)
 );
 
--- Transaction-type lookup (voucher.7.cs:199) over dmmagd; its codes as text, as lookups take them.
+-- Transaction-type lookup (voucher.DeletePrintHeaderFields.cs, txtMa_Gd_Validated) over dmmagd; its codes as text, as lookups take them.
 CREATE VIEW dmgd AS
     SELECT ma_ct, ma_gd::varchar AS ma_gd, ten_gd, ten_gd2, status FROM dmmagd;
 
@@ -310,7 +310,7 @@ CREATE TABLE cmmshosothietbi (             -- equipment records
     ten   ud_ten NOT NULL DEFAULT ''
 );
 
--- Period calendar: weeks ('W') numbered 1..53 inside each year (voucher.6.cs:174-176).
+-- Period calendar: weeks ('W') numbered 1..53 inside each year (voucher.Save.cs).
 CREATE TABLE date (
     period_type  varchar(1) NOT NULL,
     nam          integer NOT NULL,
@@ -832,8 +832,8 @@ CREATE FUNCTION mfctpd1()
     ORDER BY o.stt_rec, o.ma_vt
 $$;
 
--- Stock the workshop already holds for the item (voucher.2.cs:111): balance of the ledger in
--- the workshop's warehouse (dmbp.ma_kho of the workshop in that unit, as voucher.2.cs:529) up
+-- Stock the workshop already holds for the item (voucher.ImportPD1.cs, ImportItemsPD1): balance of the ledger in
+-- the workshop's warehouse (dmbp.ma_kho of the workshop in that unit, as ImportItemsPD1C) up
 -- to the end of the month; 0 when the workshop has no warehouse.
 CREATE FUNCTION get_ton_px(p_nam integer, p_thang integer, p_ma_vt text, p_ma_dvcs text, p_ma_phan_xuong text)
     RETURNS numeric
@@ -846,7 +846,7 @@ CREATE FUNCTION get_ton_px(p_nam integer, p_thang integer, p_ma_vt text, p_ma_dv
       AND l.ngay_ct < (make_date(p_nam, p_thang, 1) + interval '1 month')::date
 $$;
 
--- Stock on hand of an item in a warehouse at a date (voucher.6.cs:287, voucherimpTN1.cs:325),
+-- Stock on hand of an item in a warehouse at a date (voucher.Save.cs, Get_Stock_13),
 -- leaving out the movements of document p_stt_rec, in unit p_dvt (base quantity / dmqddvt.he_so;
 -- base unit when p_dvt has no conversion row). An empty date means no date bound.
 CREATE FUNCTION getiemstock(p_ngay text, p_ma_kho text, p_ma_vt text, p_dvt text, p_stt_rec text)
@@ -862,7 +862,7 @@ CREATE FUNCTION getiemstock(p_ngay text, p_ma_kho text, p_ma_vt text, p_dvt text
       AND (nullif(p_ngay, '') IS NULL OR l.ngay_ct <= nullif(p_ngay, '')::date)
 $$;
 
--- First and last day of the business cycle of a month (voucher.6.cs:320-321): the calendar
+-- First and last day of the business cycle of a month (voucher.Save.cs): the calendar
 -- month. Arguments are the month and year as text ('5', '2024').
 CREATE FUNCTION getstartdateofcycle(p_month text, p_year text) RETURNS date
     LANGUAGE sql IMMUTABLE AS $$
@@ -874,7 +874,7 @@ CREATE FUNCTION getenddateofcycle(p_month text, p_year text) RETURNS date
     SELECT (make_date(trim(p_year)::integer, trim(p_month)::integer, 1) + interval '1 month - 1 day')::date
 $$;
 
--- Items of engineering change notices to request (ma_gd 3, voucher.4.cs:170): notices of the
+-- Items of engineering change notices to request (ma_gd 3, RetrieveItemsFromECN): notices of the
 -- unit and workshop (when given) dated from p_ngay on, each item with its approved quantity,
 -- to be issued from warehouse p_ma_kho (ton13 = its stock there now).
 CREATE FUNCTION ECNTranDXV(p_ma_dvcs text, p_ngay text, p_ma_phan_xuong text, p_ma_kho text)

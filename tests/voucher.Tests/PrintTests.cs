@@ -9,7 +9,7 @@ using Xunit;
 namespace voucher.Tests
 {
     /// <summary>
-    /// Print of the voucher window (voucher.7.cs, through voucherlib.Print as the menu runs it): a
+    /// Print of the voucher window (voucher.DeletePrintHeaderFields.cs, through voucherlib.Print as the menu runs it): a
     /// timer answers the print dialog with a number of copies and Print; the pages are read from the
     /// spool folder of the config.
     /// </summary>
