@@ -325,8 +325,8 @@ CREATE TABLE userinfopic (                 -- signature pictures (print)
     chu_ky_dien_tu bytea
 );
 
--- Stock ledger (added: no table of the code holds stock movements). One row per movement line
--- of any stock document; stock on hand = sum(so_luong_nhap - so_luong_xuat) in the base unit.
+-- Stock ledger. One row per movement line of any stock document; stock on hand =
+-- sum(so_luong_nhap - so_luong_xuat) in the base unit.
 CREATE TABLE ct00 (
     stt_rec       ud_ma NOT NULL,
     ln            integer NOT NULL,
@@ -677,7 +677,7 @@ CREATE TABLE phbtbd (                      -- maintenance document (BT1)
     nguoi_giam_sat ud_ma NOT NULL DEFAULT ''
 );
 
-CREATE TABLE ctbtbd (                      -- its material lines (added: read by BT1TranDXV_ct)
+CREATE TABLE ctbtbd (                      -- its material lines (read by BT1TranDXV_ct)
     stt_rec    ud_ma NOT NULL,
     ln         integer NOT NULL,
     ma_bang_ct ud_ma NOT NULL DEFAULT '',
@@ -714,7 +714,7 @@ CREATE TABLE phkhsc (                      -- repair plan (TN1)
     stt_rec_baosuco  ud_ma NOT NULL DEFAULT ''
 );
 
-CREATE TABLE ctkhsc (                      -- its material lines (added: read by TN1TranDXV_ct)
+CREATE TABLE ctkhsc (                      -- its material lines (read by TN1TranDXV_ct)
     stt_rec  ud_ma NOT NULL,
     ln       integer NOT NULL,
     ma_vt    ud_ma NOT NULL DEFAULT '',

@@ -17,27 +17,27 @@ namespace voucher.Tests
     [Collection("db")]
     public class ExcelImportTests : IDisposable
     {
-        private static readonly string Book = Path.Combine(Path.GetTempPath(), "T8_import.xlsx");
+        private static readonly string Book = Path.Combine(Path.GetTempPath(), "TX_import.xlsx");
 
         public ExcelImportTests(Db db)
         {
             Dispose();
-            Db.Exec("INSERT INTO dmvt (ma_vt, ten_vt, ma_kho, loai_vt) VALUES ('T8_P1', 'T8 product 1', 'T8_K1', '51'), ('T8_P2', 'T8 product 2', 'T8_K1', '51'), " +
-                    "('T8_C1', 'T8 part 1', 'T8_K2', ''), ('T8_C2', 'T8 part 2', 'T8_K2', '')");
-            Db.Exec("INSERT INTO dmqddvt (ma_vt, dvt, he_so) VALUES ('T8_P1', 'T8_BOX', 12)");
-            Db.Exec("INSERT INTO dmbom (ma_cau_truc, ma_sp, sl_sp) VALUES ('T8_P1', 'T8_P1', 1), ('T8_P2', 'T8_P2', 1)");
+            Db.Exec("INSERT INTO dmvt (ma_vt, ten_vt, ma_kho, loai_vt) VALUES ('TX_P1', 'TX product 1', 'TX_K1', '51'), ('TX_P2', 'TX product 2', 'TX_K1', '51'), " +
+                    "('TX_C1', 'TX part 1', 'TX_K2', ''), ('TX_C2', 'TX part 2', 'TX_K2', '')");
+            Db.Exec("INSERT INTO dmqddvt (ma_vt, dvt, he_so) VALUES ('TX_P1', 'TX_BOX', 12)");
+            Db.Exec("INSERT INTO dmbom (ma_cau_truc, ma_sp, sl_sp) VALUES ('TX_P1', 'TX_P1', 1), ('TX_P2', 'TX_P2', 1)");
             Db.Exec("INSERT INTO dmbom1 (ma_cau_truc, ma_vt, ma_sp, status, dvt, so_luong, sl_sp) VALUES " +
-                    "('T8_P1', 'T8_C1', 'T8_P1', '1', 'PCS', 2, 1), ('T8_P1', 'T8_C2', 'T8_P1', '1', 'PCS', 3, 2), ('T8_P2', 'T8_C2', 'T8_P2', '2', 'PCS', 1, 1)");
-            Db.Exec("INSERT INTO ct00 (stt_rec, ln, ngay_ct, ma_kho, ma_vt, so_luong_nhap) VALUES ('T8_1', 1, '2024-01-01', 'T8_K1', 'T8_P1', 50), " +
-                    "('T8_1', 2, '2024-01-01', 'T8_K1', 'T8_P2', 7), ('T8_1', 3, '2024-01-01', 'T8_K2', 'T8_C1', 100)");
+                    "('TX_P1', 'TX_C1', 'TX_P1', '1', 'PCS', 2, 1), ('TX_P1', 'TX_C2', 'TX_P1', '1', 'PCS', 3, 2), ('TX_P2', 'TX_C2', 'TX_P2', '2', 'PCS', 1, 1)");
+            Db.Exec("INSERT INTO ct00 (stt_rec, ln, ngay_ct, ma_kho, ma_vt, so_luong_nhap) VALUES ('TX_1', 1, '2024-01-01', 'TX_K1', 'TX_P1', 50), " +
+                    "('TX_1', 2, '2024-01-01', 'TX_K1', 'TX_P2', 7), ('TX_1', 3, '2024-01-01', 'TX_K2', 'TX_C1', 100)");
         }
 
         public void Dispose()
         {
             foreach (string table in new[] { "dmvt", "dmqddvt", "ct00" })
-                Db.Exec("DELETE FROM " + table + " WHERE " + (table == "ct00" ? "stt_rec" : "ma_vt") + " LIKE 'T8\\_%'");
-            Db.Exec("DELETE FROM dmbom1 WHERE ma_cau_truc LIKE 'T8\\_%'");
-            Db.Exec("DELETE FROM dmbom WHERE ma_cau_truc LIKE 'T8\\_%'");
+                Db.Exec("DELETE FROM " + table + " WHERE " + (table == "ct00" ? "stt_rec" : "ma_vt") + " LIKE 'TX\\_%'");
+            Db.Exec("DELETE FROM dmbom1 WHERE ma_cau_truc LIKE 'TX\\_%'");
+            Db.Exec("DELETE FROM dmbom WHERE ma_cau_truc LIKE 'TX\\_%'");
             File.Delete(Book);
         }
 
@@ -95,18 +95,18 @@ namespace voucher.Tests
         [Fact]
         public void The_rows_of_a_sheet_become_lines_with_their_names_stock_and_components()
         {
-            Write(new object[] { "T8_P1", "T8_BOX", "T8_K1", 5, "", "", "first" },
-                  new object[] { "T8_P2", "PCS", "T8_K1", 4 });
+            Write(new object[] { "TX_P1", "TX_BOX", "TX_K1", 5, "", "", "first" },
+                  new object[] { "TX_P2", "PCS", "TX_K1", 4 });
             Import("Items$", (lines, parts) =>
             {
-                Assert.Equal(new[] { "T8_P1", "T8_P2" }, Col(lines, "ma_vt"));
-                Assert.Equal(new[] { "T8 product 1", "T8 product 2" }, Col(lines, "ten_vt"));
+                Assert.Equal(new[] { "TX_P1", "TX_P2" }, Col(lines, "ma_vt"));
+                Assert.Equal(new[] { "TX product 1", "TX product 2" }, Col(lines, "ten_vt"));
                 Assert.Equal(new[] { 5m, 4m }, Num(lines, "so_luong"));
                 Assert.Equal(new[] { 50m, 7m }, Num(lines, "ton13"));
                 Assert.Equal("first", Col(lines, "ghi_chu")[0]);
-                Assert.Equal(new[] { "T8_C1", "T8_C2", "T8_C2" }, Col(parts, "ma_vt"));
-                Assert.Equal(new[] { "T8 part 1", "T8 part 2", "T8 part 2" }, Col(parts, "ten_vt"));
-                Assert.Equal(new[] { "T8_P1", "T8_P1", "T8_P2" }, Col(parts, "ma_vt_item"));
+                Assert.Equal(new[] { "TX_C1", "TX_C2", "TX_C2" }, Col(parts, "ma_vt"));
+                Assert.Equal(new[] { "TX part 1", "TX part 2", "TX part 2" }, Col(parts, "ten_vt"));
+                Assert.Equal(new[] { "TX_P1", "TX_P1", "TX_P2" }, Col(parts, "ma_vt_item"));
                 Assert.Equal(new[] { 10m, 7.5m, 4m }, Num(parts, "so_luong"));   // line quantity x so_luong / sl_sp
                 Assert.Equal(new[] { 100m, 0m, 0m }, Num(parts, "ton13"));
                 string[] ln = Col(lines, "ln");
@@ -117,10 +117,10 @@ namespace voucher.Tests
         [Fact]
         public void On_a_voucher_of_another_code_the_rows_become_lines_without_components()
         {
-            Write(new object[] { "T8_P1", "T8_BOX", "T8_K1", 5 });
+            Write(new object[] { "TX_P1", "TX_BOX", "TX_K1", 5 });
             Import("Items$", (lines, parts) =>
             {
-                Assert.Equal(new[] { "T8_P1" }, Col(lines, "ma_vt"));
+                Assert.Equal(new[] { "TX_P1" }, Col(lines, "ma_vt"));
                 Assert.Empty(parts);
             }, maGd: 2);
         }
@@ -128,12 +128,12 @@ namespace voucher.Tests
         [Fact]
         public void A_row_without_item_is_skipped_and_a_unit_without_conversion_keeps_he_so_1()
         {
-            Write(new object[] { "T8_P1", "T8_BOX", "T8_K1", 2 },
-                  new object[] { null, "PCS", "T8_K1", 9, "", "", "no item" },
-                  new object[] { "T8_P1", "T8_BAG", "T8_K1", 3 });
+            Write(new object[] { "TX_P1", "TX_BOX", "TX_K1", 2 },
+                  new object[] { null, "PCS", "TX_K1", 9, "", "", "no item" },
+                  new object[] { "TX_P1", "TX_BAG", "TX_K1", 3 });
             Import("Items$", (lines, parts) =>
             {
-                Assert.Equal(new[] { "T8_BOX", "T8_BAG" }, Col(lines, "dvt"));
+                Assert.Equal(new[] { "TX_BOX", "TX_BAG" }, Col(lines, "dvt"));
                 Assert.Equal(new[] { 12m, 1m }, Num(lines, "he_so"));
             });
         }
@@ -141,16 +141,16 @@ namespace voucher.Tests
         [Fact]
         public void A_cancelled_dialog_or_a_sheet_that_cannot_be_read_leaves_the_lines_as_they_were()
         {
-            Write(new object[] { "T8_P1", "T8_BOX", "T8_K1", 2 });
+            Write(new object[] { "TX_P1", "TX_BOX", "TX_K1", 2 });
             Action addLine = () =>
             {
                 DataRow row = voucherlib.voucherlib.ListDataTables[1].NewRow();
-                row["ma_vt"] = "T8_P2";
+                row["ma_vt"] = "TX_P2";
                 voucherlib.voucherlib.ListDataTables[1].Rows.Add(row);
             };
-            Import(null, (lines, parts) => Assert.Equal(new[] { "T8_P2" }, Col(lines, "ma_vt")), addLine);
+            Import(null, (lines, parts) => Assert.Equal(new[] { "TX_P2" }, Col(lines, "ma_vt")), addLine);
             File.WriteAllText(Book, "not a workbook");
-            Import("Items$", (lines, parts) => Assert.Equal(new[] { "T8_P2" }, Col(lines, "ma_vt")), addLine);
+            Import("Items$", (lines, parts) => Assert.Equal(new[] { "TX_P2" }, Col(lines, "ma_vt")), addLine);
         }
     }
 }

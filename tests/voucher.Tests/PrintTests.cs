@@ -19,19 +19,19 @@ namespace voucher.Tests
         public PrintTests(Db db)
         {
             Dispose();
-            Db.Exec("INSERT INTO reports (sysid, stt, rep_file, ten_bc, ten_bc2) VALUES ('T9_other', 0, 'T9_other', 'x', 'x'), ('Britevel', 99, 'T9_rep', 'Mẫu T9', 'T9 layout')");
+            Db.Exec("INSERT INTO reports (sysid, stt, rep_file, ten_bc, ten_bc2) VALUES ('TR_other', 0, 'TR_other', 'x', 'x'), ('Britevel', 99, 'TR_rep', 'Mẫu TR', 'TR layout')");
             Db.Exec("INSERT INTO userinfopic (user_id, chu_ky_dien_tu) VALUES (991, '\\x010203'), (992, '\\x0102030405')");
             Db.Exec("INSERT INTO phdxnvl (stt_rec, ma_ct, so_ct, ngay_ct, ma_dvcs, ma_gd, status, user_id0, user_duyet) VALUES " +
-                    "('T9_P1', 'DXV', 'P1', '2024-03-05', '01', 2, '2', 991, 992), ('T9_P2', 'DXV', 'P2', '2024-03-06', '01', 2, '1', 991, 992)");
-            Db.Exec("INSERT INTO ctdxnvl (stt_rec, ln, ma_vt, so_luong) VALUES ('T9_P1', 1, 'T9_A', 2), ('T9_P2', 1, 'T9_B', 3)");
+                    "('TR_P1', 'DXV', 'P1', '2024-03-05', '01', 2, '2', 991, 992), ('TR_P2', 'DXV', 'P2', '2024-03-06', '01', 2, '1', 991, 992)");
+            Db.Exec("INSERT INTO ctdxnvl (stt_rec, ln, ma_vt, so_luong) VALUES ('TR_P1', 1, 'TR_A', 2), ('TR_P2', 1, 'TR_B', 3)");
         }
 
         public void Dispose()
         {
-            Db.Exec("DELETE FROM ctdxnvl WHERE stt_rec LIKE 'T9\\_%'");
-            Db.Exec("DELETE FROM phdxnvl WHERE stt_rec LIKE 'T9\\_%'");
+            Db.Exec("DELETE FROM ctdxnvl WHERE stt_rec LIKE 'TR\\_%'");
+            Db.Exec("DELETE FROM phdxnvl WHERE stt_rec LIKE 'TR\\_%'");
             Db.Exec("DELETE FROM userinfopic WHERE user_id IN (991, 992)");
-            Db.Exec("DELETE FROM reports WHERE rep_file LIKE 'T9\\_%'");
+            Db.Exec("DELETE FROM reports WHERE rep_file LIKE 'TR\\_%'");
         }
 
         /// <summary>Prints the voucher sttRec from the loaded window with copies; the pages spooled (files removed).</summary>
@@ -65,17 +65,17 @@ namespace voucher.Tests
         {
             StartTests.Run(v =>
             {
-                string approved = PrintVoucher("T9_P1", 1).Single();
+                string approved = PrintVoucher("TR_P1", 1).Single();
                 Assert.StartsWith(FA.Global.reportlib.dtReports.Rows[0]["rep_file"] + ".rpt", approved);
-                Assert.DoesNotContain("T9_other", approved);
+                Assert.DoesNotContain("TR_other", approved);
                 Assert.Contains("PHIẾU YÊU CẦU XUẤT NGUYÊN VẬT LIỆU", approved);
                 Assert.Contains("Số: P1", approved);
                 Assert.Contains("Ngày 5 tháng 3 năm 2024", approved);
-                Assert.Contains("T9_A", approved);
+                Assert.Contains("TR_A", approved);
                 Assert.Matches(@"chu_ky_dien_tu +\[picture, 5 bytes\]", approved);
                 Assert.Matches(@"chu_ky_nguoi_yc +\[picture, 3 bytes\]", approved);
 
-                string awaiting = PrintVoucher("T9_P2", 1).Single();
+                string awaiting = PrintVoucher("TR_P2", 1).Single();
                 Assert.Contains("Số: P2", awaiting);
                 Assert.DoesNotMatch(@"chu_ky_dien_tu +\[picture", awaiting);
                 Assert.Matches(@"chu_ky_nguoi_yc +\[picture, 3 bytes\]", awaiting);
@@ -85,7 +85,7 @@ namespace voucher.Tests
         [Fact]
         public void No_copies_print_nothing()
         {
-            StartTests.Run(v => Assert.Empty(PrintVoucher("T9_P1", 0)), "DXV");
+            StartTests.Run(v => Assert.Empty(PrintVoucher("TR_P1", 0)), "DXV");
         }
     }
 }

@@ -10,7 +10,7 @@ using vl = voucherlib.voucherlib;
 
 namespace voucher.Tests
 {
-    /// <summary>The search form of the running program over vouchers of its own (T10_).</summary>
+    /// <summary>The search form of the running program over vouchers of its own (TS_).</summary>
     [Collection("db")]
     public class SearchTests : IDisposable
     {
@@ -18,15 +18,15 @@ namespace voucher.Tests
         {
             Dispose();
             Db.Exec("INSERT INTO phdxnvl (stt_rec, ma_ct, so_ct, ngay_ct, ma_dvcs, ma_gd, status, user_id0) VALUES " +
-                    "('T10_1', 'DXV', '9001', '2020-01-01', '01', 2, '1', 1), ('T10_2', 'DXV', '9002', '2020-01-02', '01', 2, '1', 1), ('T10_3', 'DXV', '9003', '2020-01-03', '01', 13, '1', 910), ('T10_4', 'DXV', '9004', '2020-01-04', '101', 2, '1', 910)");
-            Db.Exec("INSERT INTO ctdxnvl (stt_rec, ln, ma_vt, so_luong) VALUES ('T10_1', 1, 'T10_A', 1), ('T10_2', 1, 'T10_B', 1), ('T10_3', 1, 'T10_A', 1)");
-            Db.Exec("INSERT INTO users (user_id, user_name, password, ma_dvcs, is_admin) VALUES (910, 'T10_user', 'x', '01', 0)");
+                    "('TS_1', 'DXV', '9001', '2020-01-01', '01', 2, '1', 1), ('TS_2', 'DXV', '9002', '2020-01-02', '01', 2, '1', 1), ('TS_3', 'DXV', '9003', '2020-01-03', '01', 13, '1', 910), ('TS_4', 'DXV', '9004', '2020-01-04', '101', 2, '1', 910)");
+            Db.Exec("INSERT INTO ctdxnvl (stt_rec, ln, ma_vt, so_luong) VALUES ('TS_1', 1, 'TS_A', 1), ('TS_2', 1, 'TS_B', 1), ('TS_3', 1, 'TS_A', 1)");
+            Db.Exec("INSERT INTO users (user_id, user_name, password, ma_dvcs, is_admin) VALUES (910, 'TS_user', 'x', '01', 0)");
         }
 
         public void Dispose()
         {
-            Db.Exec("DELETE FROM ctdxnvl WHERE stt_rec LIKE 'T10\\_%'");
-            Db.Exec("DELETE FROM phdxnvl WHERE stt_rec LIKE 'T10\\_%'");
+            Db.Exec("DELETE FROM ctdxnvl WHERE stt_rec LIKE 'TS\\_%'");
+            Db.Exec("DELETE FROM phdxnvl WHERE stt_rec LIKE 'TS\\_%'");
             Db.Exec("DELETE FROM users WHERE user_id = 910");
         }
 
@@ -77,14 +77,14 @@ namespace voucher.Tests
             StartTests.Run(v =>
             {
                 Search(1, "txtSo_Ct1", "9001", "txtSo_Ct2", "9002");   // Enter on the first row, where the list opens: 9002, newest first
-                Assert.Equal(new[] { "T10_1", "T10_2" }, Loaded());
-                Assert.Equal("T10_2", vl.curVoucherID);
-                Assert.Equal(new[] { "T10_B" }, vl.ListDataViews[1].Cast<DataRowView>().Select(r => (string)r["ma_vt"]).ToArray());
+                Assert.Equal(new[] { "TS_1", "TS_2" }, Loaded());
+                Assert.Equal("TS_2", vl.curVoucherID);
+                Assert.Equal(new[] { "TS_B" }, vl.ListDataViews[1].Cast<DataRowView>().Select(r => (string)r["ma_vt"]).ToArray());
                 Assert.Equal("1/2", v.Controls.Find("statusBar", true)[0].Text);
 
-                Search(0, "txtMa_Vt", "T10_B");
-                Assert.Equal(new[] { "T10_2" }, Loaded());
-                Assert.Equal("T10_2", vl.curVoucherID);
+                Search(0, "txtMa_Vt", "TS_B");
+                Assert.Equal(new[] { "TS_2" }, Loaded());
+                Assert.Equal("TS_2", vl.curVoucherID);
                 Assert.Equal("9002", v.Controls.Find("txtSo_Ct", true)[0].Text.Trim());
             }, "DXV");
         }
@@ -95,7 +95,7 @@ namespace voucher.Tests
             StartTests.Run(v =>
             {
                 Search(0, "txtSo_Ct1", "9001", "txtSo_Ct2", "9003", "txtMa_gd", "13");
-                Assert.Equal(new[] { "T10_3" }, Loaded());
+                Assert.Equal(new[] { "TS_3" }, Loaded());
             }, "DXV");
         }
 
@@ -104,7 +104,7 @@ namespace voucher.Tests
         {
             StartTests.Run(v =>
             {
-                int row = vl.ListDataViews[0].Cast<DataRowView>().ToList().FindIndex(r => (string)r["stt_rec"] == "T10_1") + 1;
+                int row = vl.ListDataViews[0].Cast<DataRowView>().ToList().FindIndex(r => (string)r["stt_rec"] == "TS_1") + 1;
                 Timer answer = new Timer { Interval = 100 };
                 bool clicked = false;
                 answer.Tick += (s, e) =>
@@ -123,7 +123,7 @@ namespace voucher.Tests
                 answer.Start();
                 vl.View();
                 answer.Dispose();
-                Assert.Equal("T10_1", vl.curVoucherID);
+                Assert.Equal("TS_1", vl.curVoucherID);
             }, "DXV");
         }
 
@@ -152,10 +152,10 @@ namespace voucher.Tests
         {
             StartTests.Run(v =>
             {
-                Security.Login("T10_user", "x");
-                Search(0, "txtSo_Ct1", "9001", "txtSo_Ct2", "9004");   // unit box "01" as loaded; T10_4 is of unit 101
+                Security.Login("TS_user", "x");
+                Search(0, "txtSo_Ct1", "9001", "txtSo_Ct2", "9004");   // unit box "01" as loaded; TS_4 is of unit 101
                 Security.Login("admin", "admin");
-                Assert.Equal(new[] { "T10_3" }, Loaded());
+                Assert.Equal(new[] { "TS_3" }, Loaded());
             }, "DXV");
         }
     }
