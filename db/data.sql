@@ -290,7 +290,7 @@ INSERT INTO griddef (grid_id, ma_ct, stt, field, caption, caption2, width, forma
 
 -- BT1TranDXV: frmList of maintenance documents (ma_gd 13): header grid over phbtbd (+ ten_tb,
 -- ten_nguoi_lap, ten_nguoi_giam_sat, tag; laid out under Public.SysID) and line grid over
--- BT1TranDXV_ct rows ("Ctbtbd"). Only tag is editable (voucher.ImportExcelECNBT1TN1.cs FomImport_BT1_Load).
+-- BT1TranDXV_ct rows ("Ctbtbd"). Only tag is editable (voucher.ImportExcelECNBT1TN1.cs FormImport_BT1_Load).
 INSERT INTO griddef (grid_id, ma_ct, stt, field, caption, caption2, width, format, visible, allow_edit) VALUES
     ('BT1TranDXV', '',  10, 'tag',                'Chọn',               'Select',            40, '',           1, 1),
     ('BT1TranDXV', '',  20, 'so_ct',              'Số biên bản',        'Document no.',      90, '',           1, 0),
@@ -310,7 +310,7 @@ INSERT INTO griddef (grid_id, ma_ct, stt, field, caption, caption2, width, forma
 
 -- TN1TranDXV: frmList of repair plans (ma_gd 14): header grid over phkhsc (+ ten_phan_xuong,
 -- ten_tb, ten_nguoi_*, ten_truong_bp, the fault report fields, ten_status, tag) and line grid over
--- TN1TranDXV_ct rows ("ctkhsc"). Only tag is editable (voucher.ImportTN1AndGridEvents.cs FomImport_TN1_Load).
+-- TN1TranDXV_ct rows ("ctkhsc"). Only tag is editable (voucher.ImportTN1AndGridEvents.cs FormImport_TN1_Load).
 INSERT INTO griddef (grid_id, ma_ct, stt, field, caption, caption2, width, format, visible, allow_edit) VALUES
     ('TN1TranDXV', '',  10, 'tag',                    'Chọn',                  'Select',              40, '',                 1, 1),
     ('TN1TranDXV', '',  20, 'so_ct',                  'Số kế hoạch',           'Plan no.',            90, '',                 1, 0),

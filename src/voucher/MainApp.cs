@@ -20,7 +20,7 @@ namespace voucher
         [STAThread]
         private static void Main(string[] args)
         {
-            Public.CreateConnetion();
+            Public.CreateConnection();
             Public.CreatePublic();
             voucherlib.voucherlib vlib = new voucherlib.voucherlib();
             string ma_ct = "";

@@ -42,7 +42,7 @@ namespace voucher
 
         #region Event Handlers (2)
         
-        private void frmDataFilterTN1_Load(object sender, EventArgs e)
+        private void frmDataFilterBT1_Load(object sender, EventArgs e)
         {
             // The start date comes from voucher.ngay_ct_loc on every load, so earlier edits in
             // this box do not carry over between openings.
@@ -277,7 +277,7 @@ namespace voucher
             this.Controls.Add(this.faGroupBox1);
             this.Controls.Add(this.btnOk);
             this.Name = "frmDataFilterBT1";
-            this.Load += new System.EventHandler(this.frmDataFilterTN1_Load);
+            this.Load += new System.EventHandler(this.frmDataFilterBT1_Load);
             this.faGroupBox1.ResumeLayout(false);
             this.faGroupBox1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.txtMa_tb)).EndInit();

@@ -217,7 +217,7 @@ namespace voucher
             this.Controls.Add(this.btnOk);
             this.Controls.Add(this.faGroupBox1);
             this.Name = "frmDataFilterECN";
-            this.Load += new System.EventHandler(this.frmDataFilter_Load);
+            this.Load += new System.EventHandler(this.frmDataFilterECN_Load);
             this.faGroupBox1.ResumeLayout(false);
             this.faGroupBox1.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.lblTen_kho)).EndInit();

@@ -15,7 +15,7 @@ namespace voucher
             InitializeComponent();
         }
 
-        private void frmDataFilter_Load(object sender, EventArgs e)
+        private void frmDataFilterECN_Load(object sender, EventArgs e)
         {
             txtMa_dvcs.Value = Session.DfUnit;
             txtNgay_Ct1.Value = voucher.ngay_ct_loc;

@@ -212,16 +212,16 @@ namespace voucher
 
         private static void initgridcombo(FA.Form.Control.FAGrid grid, string column)
         {
-            DataTable dtect = new DataTable("ecn");
-            dtect.Columns.Add("id", typeof(System.Int16));
-            dtect.Columns.Add("name", typeof(System.String));
+            DataTable dtEcn = new DataTable("ecn");
+            dtEcn.Columns.Add("id", typeof(System.Int16));
+            dtEcn.Columns.Add("name", typeof(System.String));
             // Ids 0 and 1 map to the scrap ("Hủy") and reuse ("Tận dụng") labels shown in the grid
             // column.
-            dtect.Rows.Add(new object[] { "0", "Hủy" });
-            dtect.Rows.Add(new object[] { "1", "Tận dụng" });
+            dtEcn.Rows.Add(new object[] { "0", "Hủy" });
+            dtEcn.Rows.Add(new object[] { "1", "Tận dụng" });
 
             // map the column with the DataTable
-            grid.Cols[column].DataMap = new C1.Win.C1FlexGrid.MultiColumnDictionary(dtect, "id", new string[] { "name" }, 0);
+            grid.Cols[column].DataMap = new C1.Win.C1FlexGrid.MultiColumnDictionary(dtEcn, "id", new string[] { "name" }, 0);
         }
         private void txtEcn_yn_Validated(object sender, EventArgs e)
         {

@@ -241,7 +241,7 @@ namespace voucher
                 Ma_Gd_Refresh();
             }
         }
-        private void txtMa_nvbh_Validated(object sender, EventArgs e)
+        private void txtMa_nv_Validated(object sender, EventArgs e)
         {
             if (!voucherlib.voucherlib.FinishedLoad) return;
 

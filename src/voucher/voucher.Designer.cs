@@ -572,7 +572,7 @@ namespace voucher
             this.txtMa_nv.Size = new System.Drawing.Size(103, 20);
             this.txtMa_nv.TabIndex = 3;
             this.txtMa_nv.Tag = "#NB#";
-            this.txtMa_nv.Validated += new System.EventHandler(this.txtMa_nvbh_Validated);
+            this.txtMa_nv.Validated += new System.EventHandler(this.txtMa_nv_Validated);
             // 
             // faLabel8
             // 

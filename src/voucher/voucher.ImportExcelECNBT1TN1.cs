@@ -30,9 +30,9 @@ using System;
             // call does nothing.
             if (voucherlib.voucherlib.M_MODE != 'A' && voucherlib.voucherlib.M_MODE != 'E') return;
 
-            frmOpenExcel fa = new frmOpenExcel();
-            fa.StartPosition = FormStartPosition.CenterParent;
-            fa.ShowDialog();
+            frmOpenExcel formOpenExcel = new frmOpenExcel();
+            formOpenExcel.StartPosition = FormStartPosition.CenterParent;
+            formOpenExcel.ShowDialog();
 
             // _OK is set by the file dialog; zero means the user cancelled, and FileName and
             // SheetName are used only when it is not zero.
@@ -164,17 +164,17 @@ using System;
             if (frm._check == 0) return;
 
             // 4. Hiển thị danh mục cần lọc
-            string sql, sp;
+            string phSql, ctSql;
             // The ECN function is given unit, date, workshop and warehouse from the filter; text
             // values have quotes doubled, and the date is formatted in en-US so the server reads
             // it in one fixed layout.
-            sql = "SELECT * FROM ECNTranDXV('" + Public.Get_String(frm.txtMa_dvcs.Value).Replace("'", "''") + "','" + Public.Convert_to_en_US(frm.txtNgay_Ct1.Value) + "','" + Public.Get_String(frm.txtMa_phan_xuong.Value).Replace("'", "''") + "','" + Public.Get_String(frm.txtMa_kho.Value).Replace("'", "''") + "')";
+            phSql = "SELECT * FROM ECNTranDXV('" + Public.Get_String(frm.txtMa_dvcs.Value).Replace("'", "''") + "','" + Public.Convert_to_en_US(frm.txtNgay_Ct1.Value) + "','" + Public.Get_String(frm.txtMa_phan_xuong.Value).Replace("'", "''") + "','" + Public.Get_String(frm.txtMa_kho.Value).Replace("'", "''") + "')";
             // This query returns no rows (where 1 = 0); it only supplies the column layout of the
             // selection grid.
-            sp = "SELECT 0 as tag, ''::character varying as stt_rec, ''::character varying as so_ct, " +
+            ctSql = "SELECT 0 as tag, ''::character varying as stt_rec, ''::character varying as so_ct, " +
                 "a.ma_vt as ma_vt, ''::character varying as ten_vt, 0::ud_float as ton13, 0::ud_float as so_luong " +
                             "from dmecn1 a where 1 = 0";
-            Processlib.ProcessData.GetDataFromPrevious(1, "dmecn", "dmecn1", "1=1", "1=1", "sl_duyet", "phdxnvl", "ctdxnvl", "status <> '0'", "1=1", "so_luong", "stt_rec_pd1", "ln_pd1", "so_ct_pd1", "b.ten_kh as ten_kh", "", "", "", sql, sp);
+            Processlib.ProcessData.GetDataFromPrevious(1, "dmecn", "dmecn1", "1=1", "1=1", "sl_duyet", "phdxnvl", "ctdxnvl", "status <> '0'", "1=1", "so_luong", "stt_rec_pd1", "ln_pd1", "so_ct_pd1", "b.ten_kh as ten_kh", "", "", "", phSql, ctSql);
             // dsImp stays null when nothing was chosen, and in that case the grid is left
             // untouched.
             if (Processlib.ProcessData.dsImp != null)
@@ -300,7 +300,7 @@ using System;
                 frmList.FormList = formMain;
                 frmList.FormList.grdLookUp.KeyUp += new KeyEventHandler(grdKeyupBT1);
                 frmList.FormList.grdLookUp.MouseClick += new MouseEventHandler(grdMouseClickBT1);
-                frmList.FormList.Load += new EventHandler(FomImport_BT1_Load);
+                frmList.FormList.Load += new EventHandler(FormImport_BT1_Load);
                 formMain.Show();
 
                 Public.SysID = SysID_old;
@@ -370,7 +370,7 @@ using System;
             UpdateTotal();
         }
 
-        public void FomImport_BT1_Load(object sender, EventArgs e)
+        public void FormImport_BT1_Load(object sender, EventArgs e)
         {
             frmList.FormList.Size = new Size(voucherlib.voucherlib.frmVoucher.Width, voucherlib.voucherlib.frmVoucher.Height);
 
@@ -389,12 +389,12 @@ using System;
                 if (!Strings.InList("TAG", frmList.FormList.grdLookUp.Cols[i].Name.ToUpper())) frmList.FormList.grdLookUp.Cols[i].AllowEditing = false;
             }
 
-            gridLooUp1 = new FA.Form.Control.FAGrid();
-            gridLooUp1.Location = new Point(0, frmList.FormList.grdLookUp.Size.Height + 25);
-            gridLooUp1.Size = new Size(frmList.FormList.Size.Width - 8, (frmList.FormList.Size.Height - 100) / 3 - 50);
-            gridLooUp1.AutoResize = false;
+            gridLookUp1 = new FA.Form.Control.FAGrid();
+            gridLookUp1.Location = new Point(0, frmList.FormList.grdLookUp.Size.Height + 25);
+            gridLookUp1.Size = new Size(frmList.FormList.Size.Width - 8, (frmList.FormList.Size.Height - 100) / 3 - 50);
+            gridLookUp1.AutoResize = false;
 
-            frmList.FormList.Controls.Add(gridLooUp1);
+            frmList.FormList.Controls.Add(gridLookUp1);
 
             // The detail grid shows the Ctbtbd table from the data read in GetDataFromBT1, so it
             // must run after dsImp is filled.
@@ -402,13 +402,13 @@ using System;
             dvImp1 = new DataView(dtImp1);
             dvImp1.Sort = "ma_vt";
             
-            gridLooUp1.SetDataBinding(dvImp1, null);
-            gridLooUp1.SetGridDefine("BT1TranDXV");
-            gridLooUp1.AllowEditing = true;
+            gridLookUp1.SetDataBinding(dvImp1, null);
+            gridLookUp1.SetGridDefine("BT1TranDXV");
+            gridLookUp1.AllowEditing = true;
             
-            for (int i = 1; i < gridLooUp1.Cols.Count - 2; i++)
+            for (int i = 1; i < gridLookUp1.Cols.Count - 2; i++)
             {
-                if (string.Compare(gridLooUp1.Cols[i].Name.ToUpper(), "TAG") != 0) gridLooUp1.Cols[i].AllowEditing = false;
+                if (string.Compare(gridLookUp1.Cols[i].Name.ToUpper(), "TAG") != 0) gridLookUp1.Cols[i].AllowEditing = false;
             }
             // Moving in the header grid refilters the detail grid to the current document's lines.
             frmList.FormList.cm.PositionChanged += new EventHandler(cm_PositionChanged);
@@ -435,7 +435,7 @@ using System;
                 SelectRowsBT1(0);
             }
             frmList.FormList.grdLookUp.Refresh();
-            gridLooUp1.Refresh();
+            gridLookUp1.Refresh();
         }
 
         private void Main_mnuItems_Click_BT1(object sender, EventArgs e)
@@ -484,7 +484,7 @@ using System;
                 SelectRowBT1();
             }
             frmList.FormList.grdLookUp.Refresh();
-            gridLooUp1.Refresh();
+            gridLookUp1.Refresh();
         }
 
         private static void SelectRowsBT1(int lType)
@@ -601,7 +601,7 @@ using System;
                 frmList.FormList = formMain;
                 frmList.FormList.grdLookUp.KeyUp += new KeyEventHandler(grdKeyupTN1);
                 frmList.FormList.grdLookUp.MouseClick += new MouseEventHandler(grdMouseClickTN1);
-                frmList.FormList.Load += new EventHandler(FomImport_TN1_Load);
+                frmList.FormList.Load += new EventHandler(FormImport_TN1_Load);
                 formMain.Show();
 
                 Public.SysID = SysID_old;

@@ -230,47 +230,47 @@ namespace voucher
             ProcessData.Ma_Kh_Visible = false;
             ProcessData.FormFilter = false;
 
-            frmDataFilter TMPForm = new frmDataFilter();
-            TMPForm.Text = FA.Global.Public.M_LAN == "V" ? "Lọc dữ liệu" : "Filter options";
+            frmDataFilter formDataFilter = new frmDataFilter();
+            formDataFilter.Text = FA.Global.Public.M_LAN == "V" ? "Lọc dữ liệu" : "Filter options";
             // The voucher date is the default for both ends of the dialog's date range.
             ngay_ct_loc = Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ct"]);
             ngay_ct_loc2 = Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ct"]);
-            TMPForm.StartPosition = FormStartPosition.CenterParent;
-            if (TMPForm.ShowDialog() != DialogResult.OK) { TMPForm.Dispose(); return; }
+            formDataFilter.StartPosition = FormStartPosition.CenterParent;
+            if (formDataFilter.ShowDialog() != DialogResult.OK) { formDataFilter.Dispose(); return; }
 
             string cWhere1 = "1=1";
             string cWhere2 = "1=1";
 
             // An empty date leaves that end of the range open.
-            if (Get_DateTime(TMPForm.txtNgay_Ct1.Value) != Public.GetEmptyDate())
+            if (Get_DateTime(formDataFilter.txtNgay_Ct1.Value) != Public.GetEmptyDate())
             {
-                cWhere1 = cWhere1 + String.Format(" and ngay_ct >='{0}'", Convert_to_en_US(Get_DateTime(TMPForm.txtNgay_Ct1.Value)));
+                cWhere1 = cWhere1 + String.Format(" and ngay_ct >='{0}'", Convert_to_en_US(Get_DateTime(formDataFilter.txtNgay_Ct1.Value)));
             }
-            if (Get_DateTime(TMPForm.txtNgay_Ct2.Value) != Public.GetEmptyDate())
+            if (Get_DateTime(formDataFilter.txtNgay_Ct2.Value) != Public.GetEmptyDate())
             {
-                cWhere1 = cWhere1 + String.Format(" and ngay_ct <='{0}'", Convert_to_en_US(Get_DateTime(TMPForm.txtNgay_Ct2.Value)));
+                cWhere1 = cWhere1 + String.Format(" and ngay_ct <='{0}'", Convert_to_en_US(Get_DateTime(formDataFilter.txtNgay_Ct2.Value)));
             }
-            if (String.Compare(Get_String(TMPForm.txtSo_ct.Value), String.Empty) != 0)
+            if (String.Compare(Get_String(formDataFilter.txtSo_ct.Value), String.Empty) != 0)
             {
                 // The document number matches anywhere in so_ct. Workshop and unit below match by
                 // prefix.
-                cWhere1 = cWhere1 + String.Format(" and so_ct like '%{0}%'", EscapeSqlLiteral(Get_String(TMPForm.txtSo_ct.Value)));
+                cWhere1 = cWhere1 + String.Format(" and so_ct like '%{0}%'", EscapeSqlLiteral(Get_String(formDataFilter.txtSo_ct.Value)));
             }
-            if (Get_String(TMPForm.txtMa_phan_xuong.Value) != String.Empty)
+            if (Get_String(formDataFilter.txtMa_phan_xuong.Value) != String.Empty)
             {
-                cWhere1 = cWhere1 + string.Format(" and ma_phan_xuong like '{0}%'", EscapeSqlLiteral(Get_String(TMPForm.txtMa_phan_xuong.Value)));
+                cWhere1 = cWhere1 + string.Format(" and ma_phan_xuong like '{0}%'", EscapeSqlLiteral(Get_String(formDataFilter.txtMa_phan_xuong.Value)));
             }
-            if (Get_String(TMPForm.txtMa_dvcs.Value) != String.Empty)
+            if (Get_String(formDataFilter.txtMa_dvcs.Value) != String.Empty)
             {
-                cWhere1 = cWhere1 + string.Format(" and ma_dvcs like '{0}%'", EscapeSqlLiteral(Get_String(TMPForm.txtMa_dvcs.Value)));
+                cWhere1 = cWhere1 + string.Format(" and ma_dvcs like '{0}%'", EscapeSqlLiteral(Get_String(formDataFilter.txtMa_dvcs.Value)));
             }
-            if (Get_String(TMPForm.txtMa_kho.Value) != String.Empty)
+            if (Get_String(formDataFilter.txtMa_kho.Value) != String.Empty)
             {
                 // The warehouse filter is checked against the item master's ma_kho, not against
                 // the proposal line.
-                cWhere2 = cWhere2 + string.Format(" AND EXISTS (SELECT 1 FROM dmvt WHERE a.ma_vt = ma_vt AND INLIST(ma_kho, '{0}'))", EscapeSqlLiteral(Get_String(TMPForm.txtMa_kho.Value)));
+                cWhere2 = cWhere2 + string.Format(" AND EXISTS (SELECT 1 FROM dmvt WHERE a.ma_vt = ma_vt AND INLIST(ma_kho, '{0}'))", EscapeSqlLiteral(Get_String(formDataFilter.txtMa_kho.Value)));
             }
-            TMPForm.Dispose();
+            formDataFilter.Dispose();
             // Header filter is statuses 3, 4, 5 and ma_gd = 1. Line filter keeps only lines whose
             // ct87sp row still has close_yn = 0.
             ProcessData.GetDataFromPrevious(1, "ph87", "ct87",
@@ -329,39 +329,39 @@ namespace voucher
             ProcessData.Ma_Kh_Visible = false;
             ProcessData.FormFilter = false;
 
-            frmDataFilter TMPForm = new frmDataFilter();
-            TMPForm.Text = FA.Global.Public.M_LAN == "V" ? "Lọc dữ liệu" : "Filter options";
+            frmDataFilter formDataFilter = new frmDataFilter();
+            formDataFilter.Text = FA.Global.Public.M_LAN == "V" ? "Lọc dữ liệu" : "Filter options";
             ngay_ct_loc = Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ct"]);
             ngay_ct_loc2 = Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ct"]);
-            TMPForm.StartPosition = FormStartPosition.CenterParent;
-            if (TMPForm.ShowDialog() != DialogResult.OK) return;
+            formDataFilter.StartPosition = FormStartPosition.CenterParent;
+            if (formDataFilter.ShowDialog() != DialogResult.OK) return;
 
             string cWhere1 = "1=1";
             string cWhere2 = "1=1";
 
-            if (Get_DateTime(TMPForm.txtNgay_Ct1.Value) != Public.GetEmptyDate())
+            if (Get_DateTime(formDataFilter.txtNgay_Ct1.Value) != Public.GetEmptyDate())
             {
-                cWhere1 = cWhere1 + String.Format(" and ngay_ct >='{0}'", Convert_to_en_US(Get_DateTime(TMPForm.txtNgay_Ct1.Value)));
+                cWhere1 = cWhere1 + String.Format(" and ngay_ct >='{0}'", Convert_to_en_US(Get_DateTime(formDataFilter.txtNgay_Ct1.Value)));
             }
-            if (Get_DateTime(TMPForm.txtNgay_Ct2.Value) != Public.GetEmptyDate())
+            if (Get_DateTime(formDataFilter.txtNgay_Ct2.Value) != Public.GetEmptyDate())
             {
-                cWhere1 = cWhere1 + String.Format(" and ngay_ct <='{0}'", Convert_to_en_US(Get_DateTime(TMPForm.txtNgay_Ct2.Value)));
+                cWhere1 = cWhere1 + String.Format(" and ngay_ct <='{0}'", Convert_to_en_US(Get_DateTime(formDataFilter.txtNgay_Ct2.Value)));
             }
-            if (String.Compare(Get_String(TMPForm.txtSo_ct.Value), String.Empty) != 0)
+            if (String.Compare(Get_String(formDataFilter.txtSo_ct.Value), String.Empty) != 0)
             {
-                cWhere1 = cWhere1 + String.Format(" and so_ct like '%{0}%'", EscapeSqlLiteral(Get_String(TMPForm.txtSo_ct.Value)));
+                cWhere1 = cWhere1 + String.Format(" and so_ct like '%{0}%'", EscapeSqlLiteral(Get_String(formDataFilter.txtSo_ct.Value)));
             }
-            if (Get_String(TMPForm.txtMa_phan_xuong.Value) != String.Empty)
+            if (Get_String(formDataFilter.txtMa_phan_xuong.Value) != String.Empty)
             {
-                cWhere1 = cWhere1 + string.Format(" and ma_phan_xuong like '{0}%'", EscapeSqlLiteral(Get_String(TMPForm.txtMa_phan_xuong.Value)));
+                cWhere1 = cWhere1 + string.Format(" and ma_phan_xuong like '{0}%'", EscapeSqlLiteral(Get_String(formDataFilter.txtMa_phan_xuong.Value)));
             }
-            if (Get_String(TMPForm.txtMa_dvcs.Value) != String.Empty)
+            if (Get_String(formDataFilter.txtMa_dvcs.Value) != String.Empty)
             {
-                cWhere1 = cWhere1 + string.Format(" and ma_dvcs like '{0}%'", EscapeSqlLiteral(Get_String(TMPForm.txtMa_dvcs.Value)));
+                cWhere1 = cWhere1 + string.Format(" and ma_dvcs like '{0}%'", EscapeSqlLiteral(Get_String(formDataFilter.txtMa_dvcs.Value)));
             }
-            if (Get_String(TMPForm.txtMa_kho.Value) != String.Empty)
+            if (Get_String(formDataFilter.txtMa_kho.Value) != String.Empty)
             {
-                cWhere2 = cWhere2 + string.Format(" AND EXISTS (SELECT 1 FROM dmvt WHERE a.ma_vt = ma_vt AND INLIST(ma_kho, '{0}'))", EscapeSqlLiteral(Get_String(TMPForm.txtMa_kho.Value)));
+                cWhere2 = cWhere2 + string.Format(" AND EXISTS (SELECT 1 FROM dmvt WHERE a.ma_vt = ma_vt AND INLIST(ma_kho, '{0}'))", EscapeSqlLiteral(Get_String(formDataFilter.txtMa_kho.Value)));
             }
             ProcessData.GetDataFromPrevious(1, "ph87", "ct87",
                 // DK1: filter tat ca chung tu co the dua vao

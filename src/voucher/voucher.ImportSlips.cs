@@ -48,23 +48,23 @@ namespace voucher
             Processlib.ProcessData.FormFilter = true;
             Processlib.ProcessData.Ma_Kh_Visible = false;
             Processlib.ProcessData.FormFilter = false;
-            frmDataFilter frmCS = new frmDataFilter();
-            frmCS.Text = FA.Global.Public.M_LAN == "V" ? "Lọc dữ liệu" : "Filter options";
+            frmDataFilter formDataFilter = new frmDataFilter();
+            formDataFilter.Text = FA.Global.Public.M_LAN == "V" ? "Lọc dữ liệu" : "Filter options";
             // ngay_ct_loc and ngay_ct_loc2 are seeded from the voucher date before the dialog
             // opens.
             ngay_ct_loc = FA.Global.Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ct"]);
             ngay_ct_loc2 = FA.Global.Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ct"]);
-            frmCS.StartPosition = FormStartPosition.CenterParent;
+            formDataFilter.StartPosition = FormStartPosition.CenterParent;
             // The warehouse filter is hidden on this dialog, so only dates, document number, unit
             // and workshop narrow the source slips.
-            frmCS.txtMa_kho.Visible = false; //false
-            frmCS.faLabel3.Visible = false; //false
-            frmCS.btnMa_kho.Visible = false; //false
+            formDataFilter.txtMa_kho.Visible = false; //false
+            formDataFilter.faLabel3.Visible = false; //false
+            formDataFilter.btnMa_kho.Visible = false; //false
             // Cancelling the dialog leaves the existing detail lines untouched, because nothing
             // has been cleared yet.
-            if (frmCS.ShowDialog() != DialogResult.OK)
+            if (formDataFilter.ShowDialog() != DialogResult.OK)
             {
-                frmCS.Dispose();
+                formDataFilter.Dispose();
                 return;
             }
 
@@ -74,28 +74,28 @@ namespace voucher
             string mafilter = "1=1";
             // A date bound is added only when the field differs from the empty date. Leaving it
             // empty leaves that side of the range open.
-            if (FA.Global.Public.Get_DateTime(frmCS.txtNgay_Ct1.Value) != FA.Global.Public.GetEmptyDate())
+            if (FA.Global.Public.Get_DateTime(formDataFilter.txtNgay_Ct1.Value) != FA.Global.Public.GetEmptyDate())
                 filter += string.Format(" and ngay_ct >='{0}'",
                                         FA.Global.Public.Convert_to_en_US(
-                                            FA.Global.Public.Get_DateTime(frmCS.txtNgay_Ct1.Value)));
-            if (FA.Global.Public.Get_DateTime(frmCS.txtNgay_Ct2.Value) != FA.Global.Public.GetEmptyDate())
+                                            FA.Global.Public.Get_DateTime(formDataFilter.txtNgay_Ct1.Value)));
+            if (FA.Global.Public.Get_DateTime(formDataFilter.txtNgay_Ct2.Value) != FA.Global.Public.GetEmptyDate())
                 filter += string.Format(" and ngay_ct <='{0}'",
                                         FA.Global.Public.Convert_to_en_US(
-                                            FA.Global.Public.Get_DateTime(frmCS.txtNgay_Ct2.Value)));
+                                            FA.Global.Public.Get_DateTime(formDataFilter.txtNgay_Ct2.Value)));
             // Free-text filters double their single quotes before being placed inside the quoted
             // LIKE pattern.
-            if (string.Compare(FA.Global.Public.Get_String(frmCS.txtSo_ct.Value), string.Empty) != 0)
-                filter += string.Format(" and so_ct like '%{0}%'", FA.Global.Public.Get_String(frmCS.txtSo_ct.Value).Replace("'", "''"));
-            if (string.Compare(FA.Global.Public.Get_String(frmCS.txtMa_dvcs.Value), string.Empty) != 0)
-                filter += string.Format(" and ma_dvcs like '%{0}%'", FA.Global.Public.Get_String(frmCS.txtMa_dvcs.Value).Replace("'", "''"));
+            if (string.Compare(FA.Global.Public.Get_String(formDataFilter.txtSo_ct.Value), string.Empty) != 0)
+                filter += string.Format(" and so_ct like '%{0}%'", FA.Global.Public.Get_String(formDataFilter.txtSo_ct.Value).Replace("'", "''"));
+            if (string.Compare(FA.Global.Public.Get_String(formDataFilter.txtMa_dvcs.Value), string.Empty) != 0)
+                filter += string.Format(" and ma_dvcs like '%{0}%'", FA.Global.Public.Get_String(formDataFilter.txtMa_dvcs.Value).Replace("'", "''"));
 
             // The source is approved rework headers (status 2 or 3, ma_gd 2) for the chosen
             // workshop. Quantity comes from sl_duyet and is matched against so_luong already drawn
             // by live request vouchers (status not '0'). The links are written back through
             // stt_rec_rew, ln_rew and so_ct_rew. Item warehouse, version and job come from the
             // item master (dmvt), not from the rework line.
-            Processlib.ProcessData.GetDataFromPrevious(1, "phrew", "ctrew", filter + " AND status IN ('2','3') AND ma_gd = 2 AND INLIST(ma_phan_xuong, '" + FA.Global.Public.Get_String(frmCS.txtMa_phan_xuong.Value).Replace("'", "''") + "')", mafilter + " AND 1=1", "sl_duyet", "phdxnvl", "ctdxnvl", "status <> '0'", "1=1", "so_luong", "Stt_rec_rew", "ln_rew", "so_ct_rew", "b.ten_bp as ten_phan_xuong", "LEFT JOIN dmbp b ON a.ma_phan_xuong = b.ma_bp", "b.ma_kho as ma_kho_vt, b.ma_version as ma_version_vt, b.ma_vv as ma_vv_ct, c.ten_vv as ten_vv_ct", "LEFT JOIN dmvt b ON a.ma_vt = b.ma_vt LEFT JOIN dmvv c ON b.ma_vv = c.ma_vv");
-            frmCS.Dispose();
+            Processlib.ProcessData.GetDataFromPrevious(1, "phrew", "ctrew", filter + " AND status IN ('2','3') AND ma_gd = 2 AND INLIST(ma_phan_xuong, '" + FA.Global.Public.Get_String(formDataFilter.txtMa_phan_xuong.Value).Replace("'", "''") + "')", mafilter + " AND 1=1", "sl_duyet", "phdxnvl", "ctdxnvl", "status <> '0'", "1=1", "so_luong", "Stt_rec_rew", "ln_rew", "so_ct_rew", "b.ten_bp as ten_phan_xuong", "LEFT JOIN dmbp b ON a.ma_phan_xuong = b.ma_bp", "b.ma_kho as ma_kho_vt, b.ma_version as ma_version_vt, b.ma_vv as ma_vv_ct, c.ten_vv as ten_vv_ct", "LEFT JOIN dmvt b ON a.ma_vt = b.ma_vt LEFT JOIN dmvv c ON b.ma_vv = c.ma_vv");
+            formDataFilter.Dispose();
 
 
 
@@ -385,10 +385,10 @@ namespace voucher
             Processlib.ProcessData.Ma_Kh_Visible = true;
             // The source receipts are limited to this voucher's unit. The unit code has its quotes
             // doubled because it is placed inside a quoted literal.
-            string ma_dvcsbo3 = FA.Global.Public.Get_String(voucherlib.voucherlib.drvPh["ma_dvcs"]).Replace("'", "''");
+            string ma_dvcs = FA.Global.Public.Get_String(voucherlib.voucherlib.drvPh["ma_dvcs"]).Replace("'", "''");
             // Receipts must have status 1 or 2 and ma_gd 10. Drawn quantities are counted against
             // live request vouchers with ma_gd 5.
-            Processlib.ProcessData.GetDataFromPrevious(1, "ph74", "ct74", "status IN ('1','2') AND ma_dvcs  = '" + ma_dvcsbo3 + "' AND  ma_gd = 10", " 1 = 1", "so_luong", "phdxnvl", "ctdxnvl", "status <> '0' AND ma_gd = 5", "1=1", "so_luong", "stt_rec_pnd", "ln_pnd", "so_ct_pnd", "b.ten_kh as ten_kh", "LEFT JOIN dmkh b ON a.ma_kh = b.ma_kh", "b.stt_rec_pd1 as stt_rec_pd1, b.ln_pd1 as ln_pd1, b.so_ct_pd1 as so_ct_pd1, b.ma_vv as ma_vv_ct, b.ma_kho as ma_kho_ct, c.ma_version as ma_version_vt, d.ten_vv as ten_vv_ct", "LEFT JOIN ct74 b ON a.stt_rec = b.stt_rec AND a.ln = b.ln LEFT JOIN dmvt c ON a.ma_vt = c.ma_vt LEFT JOIN dmvv d ON b.ma_vv = d.ma_vv");
+            Processlib.ProcessData.GetDataFromPrevious(1, "ph74", "ct74", "status IN ('1','2') AND ma_dvcs  = '" + ma_dvcs + "' AND  ma_gd = 10", " 1 = 1", "so_luong", "phdxnvl", "ctdxnvl", "status <> '0' AND ma_gd = 5", "1=1", "so_luong", "stt_rec_pnd", "ln_pnd", "so_ct_pnd", "b.ten_kh as ten_kh", "LEFT JOIN dmkh b ON a.ma_kh = b.ma_kh", "b.stt_rec_pd1 as stt_rec_pd1, b.ln_pd1 as ln_pd1, b.so_ct_pd1 as so_ct_pd1, b.ma_vv as ma_vv_ct, b.ma_kho as ma_kho_ct, c.ma_version as ma_version_vt, d.ten_vv as ten_vv_ct", "LEFT JOIN ct74 b ON a.stt_rec = b.stt_rec AND a.ln = b.ln LEFT JOIN dmvt c ON a.ma_vt = c.ma_vt LEFT JOIN dmvv d ON b.ma_vv = d.ma_vv");
 
             if (Processlib.ProcessData.dsImp != null)
             {
@@ -521,10 +521,10 @@ namespace voucher
             Processlib.ProcessData.DfMa_kh = FA.Global.Public.Get_String(voucherlib.voucherlib.drvPh["ma_kh"]);
             Processlib.ProcessData.FormFilter = true;
             Processlib.ProcessData.Ma_Kh_Visible = true;
-            string ma_dvcsbo3 = FA.Global.Public.Get_String(voucherlib.voucherlib.drvPh["ma_dvcs"]).Replace("'", "''");
+            string ma_dvcs = FA.Global.Public.Get_String(voucherlib.voucherlib.drvPh["ma_dvcs"]).Replace("'", "''");
             // The source slips belong to this unit and are not cancelled. Only lines that have a
             // pd1 link and an empty stt_rec_pxb2 are offered.
-            Processlib.ProcessData.GetDataFromPrevious(1, "ph85", "ct85", "status <> '0' AND ma_dvcs  = '" + ma_dvcsbo3 + "'", " stt_rec_pd1 <> '' AND stt_rec_pxb2 = ''", "so_luong", "phdxnvl", "ctdxnvl", "status <> '0' AND ma_gd = 4", "1=1", "so_luong", "stt_rec_pxb", "ln_pxb", "so_ct_pxb", "b.ten_kh as ten_kh", "LEFT JOIN dmkh b ON a.ma_kh = b.ma_kh", "b.stt_rec_pd1 as stt_rec_pd1, b.ln_pd1 as ln_pd1, b.so_ct_pd1 as so_ct_pd1, b.ma_vv as ma_vv_ct, b.ma_kho as ma_kho_ct, c.ma_version as ma_version_vt, d.ten_vv as ten_vv_ct", "LEFT JOIN ct85 b ON a.stt_rec = b.stt_rec AND a.ln = b.ln LEFT JOIN dmvt c ON a.ma_vt = c.ma_vt LEFT JOIN dmvv d ON b.ma_vv = d.ma_vv");
+            Processlib.ProcessData.GetDataFromPrevious(1, "ph85", "ct85", "status <> '0' AND ma_dvcs  = '" + ma_dvcs + "'", " stt_rec_pd1 <> '' AND stt_rec_pxb2 = ''", "so_luong", "phdxnvl", "ctdxnvl", "status <> '0' AND ma_gd = 4", "1=1", "so_luong", "stt_rec_pxb", "ln_pxb", "so_ct_pxb", "b.ten_kh as ten_kh", "LEFT JOIN dmkh b ON a.ma_kh = b.ma_kh", "b.stt_rec_pd1 as stt_rec_pd1, b.ln_pd1 as ln_pd1, b.so_ct_pd1 as so_ct_pd1, b.ma_vv as ma_vv_ct, b.ma_kho as ma_kho_ct, c.ma_version as ma_version_vt, d.ten_vv as ten_vv_ct", "LEFT JOIN ct85 b ON a.stt_rec = b.stt_rec AND a.ln = b.ln LEFT JOIN dmvt c ON a.ma_vt = c.ma_vt LEFT JOIN dmvv d ON b.ma_vv = d.ma_vv");
 
             if (Processlib.ProcessData.dsImp != null)
             {

@@ -13,7 +13,7 @@ namespace voucher
 {
 	public partial class voucher: FAForm
 	{
-		public void FomImport_TN1_Load( object sender, EventArgs e )
+		public void FormImport_TN1_Load( object sender, EventArgs e )
 		{
 			frmList.FormList.Size		= new Size( voucherlib.voucherlib.frmVoucher.Width, voucherlib.voucherlib.frmVoucher.Height );
 
@@ -33,26 +33,26 @@ namespace voucher
 					frmList.FormList.grdLookUp.Cols[i].AllowEditing	= false;
 			}
 
-			gridLooUp1			= new FAGrid();
-			gridLooUp1.Location	= new Point( 0, frmList.FormList.grdLookUp.Size.Height + 25 );
-			gridLooUp1.Size		= new Size( frmList.FormList.Size.Width - 8, ( frmList.FormList.Size.Height - 100 ) / 3 - 50);
+			gridLookUp1			= new FAGrid();
+			gridLookUp1.Location	= new Point( 0, frmList.FormList.grdLookUp.Size.Height + 25 );
+			gridLookUp1.Size		= new Size( frmList.FormList.Size.Width - 8, ( frmList.FormList.Size.Height - 100 ) / 3 - 50);
 
-			gridLooUp1.AutoResize = false;
-			frmList.FormList.Controls.Add( gridLooUp1 );
+			gridLookUp1.AutoResize = false;
+			frmList.FormList.Controls.Add( gridLookUp1 );
 
 			dtImp1 = dsImp.Tables["ctkhsc"];
 			dvImp1 = new DataView( dtImp1 );
 			dvImp1.Sort = "ma_vt";
-			gridLooUp1.SetDataBinding(dvImp1, null);
-			gridLooUp1.SetGridDefine("TN1TranDXV");
+			gridLookUp1.SetDataBinding(dvImp1, null);
+			gridLookUp1.SetGridDefine("TN1TranDXV");
 
-			gridLooUp1.AllowEditing = true;
+			gridLookUp1.AllowEditing = true;
 			// The last two columns are skipped, so they keep whatever editability SetGridDefine
 			// gave them. Every other column except TAG is locked.
-			for( int i = 1; i < gridLooUp1.Cols.Count - 2; i++ )
+			for( int i = 1; i < gridLookUp1.Cols.Count - 2; i++ )
 			{
-				if( String.Compare( gridLooUp1.Cols[i].Name.ToUpper(), "TAG" ) != 0 )
-					gridLooUp1.Cols[i].AllowEditing	= false;
+				if( String.Compare( gridLookUp1.Cols[i].Name.ToUpper(), "TAG" ) != 0 )
+					gridLookUp1.Cols[i].AllowEditing	= false;
 			}
 
 			// Phát sinh sự kiện
@@ -92,7 +92,7 @@ namespace voucher
 			}
 			
 			frmList.FormList.grdLookUp.Refresh();
-			gridLooUp1.Refresh();
+			gridLookUp1.Refresh();
 		}
 
 		// Phát sinh các sự kiện < Main >
@@ -142,7 +142,7 @@ namespace voucher
 				SelectRowTN1();
 			}
 			frmList.FormList.grdLookUp.Refresh();
-			gridLooUp1.Refresh();
+			gridLookUp1.Refresh();
 		}
 		private static void SelectRowsTN1( int lType )
 		{

@@ -168,8 +168,8 @@ namespace voucher
                 int nam = Public.Get_DateTime(voucherlib.voucherlib.drvPh["ngay_ct"]).Year;
                 string ngay = Public.Convert_to_en_US(voucherlib.voucherlib.drvPh["ngay_ct"]);
                 int tuan = Public.Get_Int(Sql.SQLExecuteScalar(Public.cn, "select period_no from date where period_type = 'W' and period_start <= '" + ngay + "' and period_end >= '" + ngay + "'"));
-                string dauthang = Public.Convert_to_en_US(Sql.SQLExecuteScalar(Public.cn, "select period_start from date where period_type = 'W' and  nam = " + nam + " and period_no = " + tuan));
-                string cuoithang = Public.Convert_to_en_US(Sql.SQLExecuteScalar(Public.cn, "select period_end from date where period_type = 'W' and nam = " + nam + " and  period_no = " + tuan));
+                string dautuan = Public.Convert_to_en_US(Sql.SQLExecuteScalar(Public.cn, "select period_start from date where period_type = 'W' and  nam = " + nam + " and period_no = " + tuan));
+                string cuoituan = Public.Convert_to_en_US(Sql.SQLExecuteScalar(Public.cn, "select period_end from date where period_type = 'W' and nam = " + nam + " and  period_no = " + tuan));
                 // This builds the weekly allowance column name with a two-digit week number: week
                 // 7 gives "tuan_07" and week 23 gives "tuan_23". The week number is the period
                 // that contains ngay_ct.
@@ -193,7 +193,7 @@ namespace voucher
                         // week that is not tied to a work order. The current voucher is left out
                         // so its saved quantity is not counted twice. For example, 40 here plus 60
                         // elsewhere gives 100 against the week's allowance.
-                        decimal sl_ton = Public.Get_Decimal(dr["so_luong"]) + Public.Get_Decimal(Sql.SQLExecuteScalar(Public.cn, "select sum(so_luong) from ctdxnvl where stt_rec_pd1 = '' and stt_rec != '" + SqlText(voucherlib.voucherlib.curVoucherID) + "' and ma_vt = '" + SqlText(ma_vt) + "' and ngay_ct between '" + dauthang + "' and '" + cuoithang + "' and stt_rec in(select stt_rec from phdxnvl where status != '0' and ma_bp = '" + SqlText(mctt) + "')"));
+                        decimal sl_ton = Public.Get_Decimal(dr["so_luong"]) + Public.Get_Decimal(Sql.SQLExecuteScalar(Public.cn, "select sum(so_luong) from ctdxnvl where stt_rec_pd1 = '' and stt_rec != '" + SqlText(voucherlib.voucherlib.curVoucherID) + "' and ma_vt = '" + SqlText(ma_vt) + "' and ngay_ct between '" + dautuan + "' and '" + cuoituan + "' and stt_rec in(select stt_rec from phdxnvl where status != '0' and ma_bp = '" + SqlText(mctt) + "')"));
                         string sql4 = "select sum(" + cottuan + ") from dmdmvtphu1 where ma_phan_xuong = '" + SqlText(mctt) + "' and ma_vt = '" + SqlText(ma_vt) + "' and nam = " + nam + "";
                         string sql2 = "select sum(" + cottuan + ") from dmdmvtphu1 where ma_phan_xuong = '" + SqlText(ma_phan_xuong) + "' and ma_vt = '" + SqlText(ma_vt) + "' and nam = " + nam + "";
                         decimal soluongvatphu_x = Public.Get_Decimal(Sql.SQLExecuteScalar(Public.cn, sql4));

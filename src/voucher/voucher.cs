@@ -21,7 +21,7 @@ namespace voucher
         public static DataView dvImp = null;
         public static DataView dvImp1 = null;
         public static DataRowView drvImp;
-        public static FAGrid gridLooUp1;
+        public static FAGrid gridLookUp1;
         public static frmList formMain;
 
         public static DateTime ngay_dh_loc, ngay_dh_loc2;
@@ -191,7 +191,7 @@ namespace voucher
             formMain.SetSecurity = false;
             frmList.boObject = objLSXProduction;
             frmList.FormList = formMain;
-            FA.Form.frmList.FormList.Load += new System.EventHandler(this.FomImport_Load_Old);
+            FA.Form.frmList.FormList.Load += new System.EventHandler(this.FormImport_Load_Old);
             formMain.Show();
         }
 
@@ -199,7 +199,7 @@ namespace voucher
         /// Lays out the order list: headers on top, and below them a second grid showing the lines
         /// of the selected order.
         /// </summary>
-        public void FomImport_Load_Old(object sender, System.EventArgs e)
+        public void FormImport_Load_Old(object sender, System.EventArgs e)
         {
             dsImp = frmList.ds;
             frmList.FormList.Size = new Size(voucherlib.voucherlib.frmVoucher.Width, voucherlib.voucherlib.frmVoucher.Height);
@@ -217,26 +217,26 @@ namespace voucher
             {
                 frmList.FormList.grdLookUp.Cols[i].AllowEditing = false;
             }
-            frmList.FormList.grdLookUp.AfterEdit += new C1.Win.C1FlexGrid.RowColEventHandler(this.gridLooUp_AfterEdit);           
+            frmList.FormList.grdLookUp.AfterEdit += new C1.Win.C1FlexGrid.RowColEventHandler(this.gridLookUp_AfterEdit);           
 
 
-            gridLooUp1 = new FAGrid();
-            gridLooUp1.Location = new Point(0, frmList.FormList.grdLookUp.Size.Height + 25);
-            gridLooUp1.Size = frmList.FormList.grdLookUp.Size;
-            gridLooUp1.AutoResize = false;
-            frmList.FormList.Controls.Add(gridLooUp1);
+            gridLookUp1 = new FAGrid();
+            gridLookUp1.Location = new Point(0, frmList.FormList.grdLookUp.Size.Height + 25);
+            gridLookUp1.Size = frmList.FormList.grdLookUp.Size;
+            gridLookUp1.AutoResize = false;
+            frmList.FormList.Controls.Add(gridLookUp1);
             dtImp1 = dsImp.Tables["mfctpd1"];
             dvImp1 = new DataView(dtImp1);
-            gridLooUp1.SetDataBinding(dvImp1, null);
-            gridLooUp1.SetGridDefine("mfctpd1");
-            gridLooUp1.AllowEditing = true;
+            gridLookUp1.SetDataBinding(dvImp1, null);
+            gridLookUp1.SetGridDefine("mfctpd1");
+            gridLookUp1.AllowEditing = true;
 
             // On the line grid only the SL_DUYET column can be edited; the last two columns keep
             // their default editing setting.
-            for (int i = 2; i < gridLooUp1.Cols.Count - 2; i++)
+            for (int i = 2; i < gridLookUp1.Cols.Count - 2; i++)
             {
-                if (String.Compare(gridLooUp1.Cols[i].Name.ToUpper(), "SL_DUYET") != 0)
-                    gridLooUp1.Cols[i].AllowEditing = false;
+                if (String.Compare(gridLookUp1.Cols[i].Name.ToUpper(), "SL_DUYET") != 0)
+                    gridLookUp1.Cols[i].AllowEditing = false;
             }
             frmList.FormList.cm.PositionChanged += new System.EventHandler(cm_PositionChanged);
             // The position is set to the first order when the list has rows, so the line grid
@@ -328,7 +328,7 @@ namespace voucher
             UpdateTotal();
         }
 
-        private void gridLooUp_AfterEdit(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
+        private void gridLookUp_AfterEdit(object sender, C1.Win.C1FlexGrid.RowColEventArgs e)
         {
             try
             {

@@ -20,7 +20,7 @@ namespace voucher.Tests
         {
             if (Public.cn == null || Public.cn.State != System.Data.ConnectionState.Open)
             {
-                Public.CreateConnetion();
+                Public.CreateConnection();
                 Public.CreatePublic();
                 Public.SysID = "Britevel";
                 Security.Login("admin", "admin");

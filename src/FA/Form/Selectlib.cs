@@ -21,12 +21,12 @@ namespace FA.Form
         private readonly string filter;
         private readonly DataRow def;
 
-        public Selectlib(FATextBox box, string filter, string table)
+        public Selectlib(FATextBox box, string filter, string id)
         {
             this.box = box;
             this.filter = string.IsNullOrWhiteSpace(filter) ? "1=1" : filter;
-            DataTable dt = Sql.GetTable(Public.syscn, "SELECT * FROM lookup WHERE id = @p0", table);
-            if (dt.Rows.Count == 0) throw new ArgumentException("No lookup definition " + table);
+            DataTable dt = Sql.GetTable(Public.syscn, "SELECT * FROM lookup WHERE id = @p0", id);
+            if (dt.Rows.Count == 0) throw new ArgumentException("No lookup definition " + id);
             def = dt.Rows[0];
             Choose();
         }

@@ -23,7 +23,7 @@ namespace FA.Global
         public static CultureInfo ci = new CultureInfo("en-US");
 
         /// <summary>Opens the connection named in the config; the system tables are read through it too (syscn).</summary>
-        public static void CreateConnetion()
+        public static void CreateConnection()
         {
             ConnectionString = ConfigurationManager.AppSettings["ConnectionString"] ?? "";
             cn = new NpgsqlConnection(ConnectionString);

@@ -21,7 +21,7 @@ namespace PELDERIX.Business
             DataTier tierCtDC;
             DataTable tableCtDC;
             DataTier tierCt1DC;
-            DataTable tableCtDC1;
+            DataTable tableCt1DC;
             DataTier tierCt2DC;
             DataTable tableCt2DC;
             try
@@ -75,10 +75,10 @@ namespace PELDERIX.Business
                 tierCt1DC.SetDataRelation("ten_vt", "ten_vt1", "dmvt1", "ma_vt", "dmvt", "ma_vt1", "ctdxnvl1");
                 tierCt1DC.SetDataRelation("ten_vv", "ten_vv", "dmvv", "ma_vv", "dmvv", "ma_vv", "ctdxnvl1");
                 
-                tableCtDC1 = tierCt1DC.ReadData();
+                tableCt1DC = tierCt1DC.ReadData();
                 // Material lines add Ln_vt to the key, so one detail line Ln can carry several
                 // material rows.
-                tableCtDC1.PrimaryKey = new DataColumn[] { tableCtDC1.Columns["Stt_Rec"], tableCtDC1.Columns["Ln"], tableCtDC1.Columns["Ln_vt"] };
+                tableCt1DC.PrimaryKey = new DataColumn[] { tableCt1DC.Columns["Stt_Rec"], tableCt1DC.Columns["Ln"], tableCt1DC.Columns["Ln_vt"] };
 
                 // _______________________________________________________________________________
                 tierCt2DC = new Table("ctdxnvl2");
@@ -96,7 +96,7 @@ namespace PELDERIX.Business
 
                 // add table(s) to the dataset
                 ods.Tables.Add(tableCtDC);
-                ods.Tables.Add(tableCtDC1);
+                ods.Tables.Add(tableCt1DC);
                 // The header table is added after the first two child tables. Tables are looked up
                 // by name elsewhere, so the order of adding does not matter.
                 ods.Tables.Add(tablePhDC);
@@ -104,7 +104,7 @@ namespace PELDERIX.Business
 
                 // build parent child Relation between VchMain and VchDetail tables
                 PhCtRelation = new DataRelation("Ph_Ct", tablePhDC.Columns["stt_rec"], tableCtDC.Columns["stt_rec"]);
-                PhCtRelation1 = new DataRelation("Ph_Ct1", tablePhDC.Columns["stt_rec"], tableCtDC1.Columns["stt_rec"]);
+                PhCtRelation1 = new DataRelation("Ph_Ct1", tablePhDC.Columns["stt_rec"], tableCt1DC.Columns["stt_rec"]);
                 PhCtRelation2 = new DataRelation("Ph_Ct2", tablePhDC.Columns["stt_rec"], tableCt2DC.Columns["stt_rec"]);
                 ods.Relations.Add(PhCtRelation);
                 ods.Relations.Add(PhCtRelation1);
@@ -129,7 +129,7 @@ namespace PELDERIX.Business
                 tierCtDC = null;
                 tableCtDC = null;
                 tierCt1DC = null;
-                tableCtDC1 = null;
+                tableCt1DC = null;
                 tierPhDC = null;
                 tableCtDC = null;
                 tierCt2DC = null;
