@@ -24,9 +24,9 @@ namespace voucher
 
             // Each lookup links a code box to its name label. The fourth argument filters rows of
             // the named table. For workshops, only rows with bp_me_yn = 1 are offered.
-            new LookUpLib((FATextBox)txtMa_dvcs, (FALabel)lblTen_dvcs, false, true, filterBranch, "dmdvcs");
-            new LookUpLib((FATextBox)txtMa_phan_xuong, (FALabel)lblTen_phan_xuong, false, true, "bp_me_yn = 1", "dmbp");
-            new LookUpLib((FATextBox)txtMa_kho, (FALabel)lblTen_kho, false, true, "1 = 1", "dmkho");
+            new LookUpLib(txtMa_dvcs, lblTen_dvcs, false, true, filterBranch, "dmdvcs");
+            new LookUpLib(txtMa_phan_xuong, lblTen_phan_xuong, false, true, "bp_me_yn = 1", "dmbp");
+            new LookUpLib(txtMa_kho, lblTen_kho, false, true, "1 = 1", "dmkho");
 
             this.Text = FA.Global.Message.Str("925");
 

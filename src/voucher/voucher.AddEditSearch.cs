@@ -39,7 +39,7 @@ namespace voucher
         {
             #region
             FAGrid gr = sender as FAGrid;
-            DataRowView dr = (DataRowView)((C1FlexGridBase)gr).Rows[e.Row].DataSource;
+            DataRowView dr = (DataRowView)gr.Rows[e.Row].DataSource;
             int ln = Public.Get_Int(dr["ln"]);
             int ln_item = Public.Get_Int(dr["ln_item"]);
             string ma_vt = Public.Get_String(dr["ma_vt"]);
@@ -48,7 +48,7 @@ namespace voucher
             decimal ton13 = Public.Get_Decimal(dr["ton13"]);
             #endregion
 
-            string col2 = ((C1FlexGridBase)gr).Cols[e.Col].Name.ToLower();
+            string col2 = gr.Cols[e.Col].Name.ToLower();
             switch (col2)
             {
                 case "thay_the_vt":
@@ -140,7 +140,7 @@ namespace voucher
                     // Rescales the stored base component quantity by the ratio of the new quantity
                     // to the one saved on the ph87 header. Example: sl_pd1_0 = 40, header so_luong
                     // = 200, new so_luong_pd1 = 50 gives 40 * 50 / 200 = 10.
-                    dr["so_luong"] = so_luong = so_luong0 * Public.Get_Decimal(so_luong_pd1) / Public.Get_Decimal(m_so_luong_2);
+                    dr["so_luong"] = so_luong = so_luong0 * so_luong_pd1 / m_so_luong_2;
                     dr["so_luong_pd1"] = so_luong_pd1;
                     dr.EndEdit();
                 }
@@ -213,7 +213,7 @@ namespace voucher
                 ((voucher)(voucherlib.voucherlib.frmVoucher)).txtMa_nv.Enabled = true;
                 ((voucher)(voucherlib.voucherlib.frmVoucher)).txtSo_Ct.ReadOnly = true;
                 ((voucher)(voucherlib.voucherlib.frmVoucher)).txtNgay_Lct.Enabled = true;
-                ((voucher)(voucherlib.voucherlib.frmVoucher)).txtNgay_Ct.Enabled = voucherlib.voucherlib.boDmct.M_Ngay_Ct == 1 ? true : false;
+                ((voucher)(voucherlib.voucherlib.frmVoucher)).txtNgay_Ct.Enabled = voucherlib.voucherlib.boDmct.M_Ngay_Ct == 1;
                 ((voucher)(voucherlib.voucherlib.frmVoucher)).cboAction.Enabled = true;
                 ((voucher)(voucherlib.voucherlib.frmVoucher)).txtMa_bp.Enabled = true;
                 ((voucher)(voucherlib.voucherlib.frmVoucher)).txtLoai_ecn.Enabled = true;

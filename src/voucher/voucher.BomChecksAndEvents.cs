@@ -150,7 +150,7 @@ namespace voucher
                 // Get_Decimal turns into 0.
                 string _sql1 = "SELECT ma_cau_truc FROM dmbom WHERE ma_sp = '" + SqlText(_ma_sp) + "' AND ('" + Global.Public.Convert_to_en_US(voucherlib.voucherlib.drvPh["ngay_ct"]) + "'::date between ngay_hl1 AND ngay_hl2) limit 1";
                 string _ma_cau_truc = Global.Public.Get_String(FA.Global.Sql.SQLExecuteScalar(FA.Global.Public.cn, _sql1));
-                _sql1 = "SELECT (so_luong) from dmbom1 WHERE ma_cau_truc = '" + SqlText(_ma_cau_truc) + "' and ma_vt = '" + SqlText(Global.Public.Get_String(drv["ma_vt"])) + "'"; ;
+                _sql1 = "SELECT (so_luong) from dmbom1 WHERE ma_cau_truc = '" + SqlText(_ma_cau_truc) + "' and ma_vt = '" + SqlText(Global.Public.Get_String(drv["ma_vt"])) + "'";
                 _sql = "SELECT sl_sp FROM dmbom WHERE ma_cau_truc = '" + SqlText(_ma_cau_truc) + "' AND ma_sp = '" + SqlText(_ma_sp) + "' AND ('" + Global.Public.Convert_to_en_US(voucherlib.voucherlib.drvPh["ngay_ct"]) + "'::date between ngay_hl1 AND ngay_hl2) limit 1";
                 decimal _dm_sl = Global.Public.Get_Decimal(FA.Global.Sql.SQLExecuteScalar(FA.Global.Public.cn, _sql1));
                 decimal _dm_slsp = Global.Public.Get_Decimal(FA.Global.Sql.SQLExecuteScalar(FA.Global.Public.cn, _sql));

@@ -108,7 +108,7 @@ using System;
                     row0["ma_vv"] = Public.Get_String(drv["ma_vv"]);
                     row0["bien_phap_xu_ly"] = Public.Get_String(drv["bien_phap_xu_ly"]);
                     row0["ghi_chu"] = Public.Get_String(drv["ghi_chu"]);
-                    row0["ton13"] = solib.Stock.Get_Ton13(Public.Get_String(drv["ma_kho"]), Public.Get_String(ma_vt), true);
+                    row0["ton13"] = solib.Stock.Get_Ton13(Public.Get_String(drv["ma_kho"]), ma_vt, true);
                     row0["ln"] = lnNew;
 
                     voucherlib.voucherlib.ListDataTables[1].Rows.Add(row0);
@@ -227,7 +227,7 @@ using System;
                 row0["sl_xuat_kho"] = so_luong;
 
                 // When the action combo is set to 2, imported lines are marked with app_yn_i = 1.
-                if (Public.Get_Int(((voucherlib.voucherlib.frmVoucher as voucher).cboAction as C1.Win.C1List.C1Combo).SelectedValue) == 2)
+                if (Public.Get_Int((voucherlib.voucherlib.frmVoucher as voucher).cboAction.SelectedValue) == 2)
                     row0["app_yn_i"] = 1;
                 // Zero-quantity lines are dropped and consume no line number.
                 if (so_luong != 0)

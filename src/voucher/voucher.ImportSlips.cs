@@ -134,7 +134,7 @@ namespace voucher
             dvImp.RowFilter = "1=1";
 
             //Fill cac dong moi
-            int so_ln = -32768;
+            int so_ln = Int16.MinValue;
             for (int i = 0; i < dvImp.Count; i++)
             {
                 if (FA.Global.Public.Get_Int(dvImp[i]["tag"]) == 0)//Neu khong duoc chon
@@ -281,7 +281,7 @@ namespace voucher
             dvImp.RowFilter = "1=1";
 
             //Fill cac dong moi
-            int so_ln = -32768;
+            int so_ln = Int16.MinValue;
             for (int i = 0; i < dvImp.Count; i++)
             {
                 if (FA.Global.Public.Get_Int(dvImp[i]["tag"]) == 0)//Neu khong duoc chon
@@ -420,7 +420,7 @@ namespace voucher
             dvImp.RowFilter = "1=1";
 
             //Fill cac dong moi
-            int so_ln = -32768;
+            int so_ln = Int16.MinValue;
             for (int i = 0; i < dvImp.Count; i++)
             {
                 if (FA.Global.Public.Get_Int(dvImp[i]["tag"]) == 0)//Neu khong duoc chon
@@ -556,7 +556,7 @@ namespace voucher
             dvImp.RowFilter = "1=1";
 
             //Fill cac dong moi
-            int so_ln = -32768;
+            int so_ln = Int16.MinValue;
             for (int i = 0; i < dvImp.Count; i++)
             {
                 if (FA.Global.Public.Get_Int(dvImp[i]["tag"]) == 0)//Neu khong duoc chon

@@ -250,7 +250,7 @@ namespace voucher
 				}
 				catch (Exception ex) { Msg.Alert(ex.Message); return; };
 
-				int ln = -32768;
+				int ln = Int16.MinValue;
                 if (voucherlib.voucherlib.ListDataViews[2].Count != 0) ln = Public.Get_Int(voucherlib.voucherlib.ListDataTables[2].Compute("MAX(ln)", "stt_rec = '" + voucherlib.voucherlib.curVoucherID + "'")) + 8;
 				// Component lines get ln values starting from -32768 for the first component of
 				// the voucher, otherwise from the current maximum ln plus 8, stepping by 8.
@@ -385,7 +385,7 @@ namespace voucher
 						else
 							drv["ton13"] = Stock.Get_Ton13(ma_kho, ma_vt, true);
 
-						if (Public.Get_Int(((C1.Win.C1List.C1Combo)((voucher)voucherlib.voucherlib.frmVoucher).cboAction).SelectedValue) == 2)
+						if (Public.Get_Int(((voucher)voucherlib.voucherlib.frmVoucher).cboAction.SelectedValue) == 2)
 							drv["app_yn_i"] = 1;
 
 						DataRow NewDR = drv.Row;
@@ -449,7 +449,7 @@ namespace voucher
 							{
 								drvp.BeginEdit();
 								drvp["ma_kho"] = ma_kho;
-								drvp["ton13"] = ton13 = Stock.Get_Ton13(ma_kho, Public.Get_String(drvp["ma_vt"]), (df.st_recalc == 1 ? true : false));
+								drvp["ton13"] = ton13 = Stock.Get_Ton13(ma_kho, Public.Get_String(drvp["ma_vt"]), df.st_recalc == 1);
 								drvp.EndEdit();
 							}
 						}
@@ -615,7 +615,7 @@ namespace voucher
 						return;
 					FA.Form.LookUpLib lookma_kho = new FA.Form.LookUpLib(ma_kho, true, true, "1 = 1", "dmkho");
 					if (lookma_kho.drvReturn != null) drv["ma_kho"] = ma_kho = Public.Get_String(lookma_kho.drvReturn["ma_kho"]);
-					drv["ton13"] = Stock.Get_Ton13(ma_kho, ma_vt, (df.st_recalc == 1 ? true : false));
+					drv["ton13"] = Stock.Get_Ton13(ma_kho, ma_vt, df.st_recalc == 1);
 
 					break;
 

@@ -34,7 +34,7 @@ namespace voucher
                 // made on every call that passes the guard, even for types that never use
                 // idLoai_ECN. If frmVoucher holds any other form type, the cast throws and no
                 // visibility is changed.
-                idLoai_ECN = FA.Global.Public.Get_Int(((C1.Win.C1Input.C1TextBox)((voucher)voucherlib.voucherlib.frmVoucher).txtLoai_ecn).Value);
+                idLoai_ECN = FA.Global.Public.Get_Int(((voucher)voucherlib.voucherlib.frmVoucher).txtLoai_ecn.Value);
 
                 // A ma_gd that matches no branch leaves every column and control as it was.
                 // Get_Int gives an int here, so such a code could be 0, 7, or any value not

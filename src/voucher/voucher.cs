@@ -516,9 +516,9 @@ namespace voucher
             
             // The workshop and team filters start from the header values; the team stays editable
             // while the workshop does not.
-            formDataFilter.txtMa_phan_xuong.Value = ((voucherlib.voucherlib.frmVoucher as voucher).txtma_phan_xuong as C1.Win.C1Input.C1TextBox).Value;
+            formDataFilter.txtMa_phan_xuong.Value = (voucherlib.voucherlib.frmVoucher as voucher).txtma_phan_xuong.Value;
             formDataFilter.txtMa_phan_xuong.Enabled = false;
-            formDataFilter.txtma_to.Value = ((voucherlib.voucherlib.frmVoucher as voucher).txtMa_bp as C1.Win.C1Input.C1TextBox).Value;
+            formDataFilter.txtma_to.Value = (voucherlib.voucherlib.frmVoucher as voucher).txtMa_bp.Value;
             formDataFilter.StartPosition = FormStartPosition.CenterParent;
             if (formDataFilter.ShowDialog() != DialogResult.OK) return;
             string Filter = "1=1";

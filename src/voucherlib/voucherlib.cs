@@ -142,10 +142,10 @@ namespace voucherlib
             if (frmVoucherFirstControl != null && frmVoucherFirstControl.Parent != null)
             {
                 // The header fields are locked while viewing; leaving a field this way is no edit, so it is not validated.
-                AutoValidate validate = ((ContainerControl)frmVoucher).AutoValidate;
-                ((ContainerControl)frmVoucher).AutoValidate = AutoValidate.Disable;
+                AutoValidate validate = frmVoucher.AutoValidate;
+                frmVoucher.AutoValidate = AutoValidate.Disable;
                 frmVoucherFirstControl.Parent.Enabled = editing;
-                ((ContainerControl)frmVoucher).AutoValidate = validate;
+                frmVoucher.AutoValidate = validate;
             }
             if (!editing)
                 foreach (FAGrid grid in ListGridDetails)

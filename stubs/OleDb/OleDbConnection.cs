@@ -8,10 +8,6 @@ namespace System.Data.OleDb
 {
     public class OleDbConnection
     {
-        public OleDbConnection()
-        {
-        }
-
         public OleDbConnection(string connectionString)
         {
             ConnectionString = connectionString;

@@ -36,7 +36,6 @@ namespace PELDERIX.Business
             DataTable dtPhTable;
             DataTier tbdata;
             DataTable dtCtTable;
-            DataTier tbCtdata;
 
             try
             {
@@ -118,7 +117,6 @@ namespace PELDERIX.Business
             {
                 tbdata = null;
                 dtPhTable = null;
-                tbCtdata = null;
                 dtCtTable = null;
 
             }

@@ -26,9 +26,7 @@ namespace PELDERIX.Business
 
             if (Save_file_export.ShowDialog() == DialogResult.OK)
             {
-                // The condition is constant, so fixed cells are always written.
-                FileFlags _format = true ? FileFlags.IncludeFixedCells : FileFlags.None;
-                _flex.SaveGrid(Save_file_export.FileName, FileFormatEnum.Excel, _format);
+                _flex.SaveGrid(Save_file_export.FileName, FileFormatEnum.Excel, FileFlags.IncludeFixedCells);
                 MessageBox.Show("Export completed", "Export", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -44,7 +42,7 @@ namespace PELDERIX.Business
             string _Excel_connect ="" ;
             // ConnectionString must not already contain a Data Source, since the file name is
             // appended as a second one.
-            _Excel_connect = @ConnectionString + " Data Source = " + _file_name;
+            _Excel_connect = ConnectionString + " Data Source = " + _file_name;
 
             // An empty ConnectionString means nothing was configured, so the ACE default replaces
             // the string built above.
@@ -112,9 +110,7 @@ namespace PELDERIX.Business
             try
             {
 
-                System.Data.DataTable TblData = new System.Data.DataTable();
-                OleDbConnection conn = new OleDbConnection();
-                conn = new OleDbConnection(getExcelStrCnn(fileName)); 
+                OleDbConnection conn = new OleDbConnection(getExcelStrCnn(fileName));
   
                 conn.Open();
 

@@ -230,8 +230,7 @@ namespace PELDERIX.Business
         {
             try
             {
-                String _connectionString = Public.ConnectionString.ToString();
-                _imgConnection = new NpgsqlConnection(_connectionString);
+                _imgConnection = new NpgsqlConnection(Public.ConnectionString);
                 _imgConnection.Open();
                 _imgConnection.Close();
             }
@@ -308,7 +307,6 @@ namespace PELDERIX.Business
             // Keeps only orders that appear in the mfctpd1() result.
             sql_0 += string.Format(" AND stt_rec IN (SELECT stt_rec FROM ({0})a)", sql_1);
 
-            DataSet ph = new DataSet();
             Sql.SQLRetrieve(Global.Public.cn, sql_0, "phxx", ref data);
             dtPhtable = data.Tables["phxx"];
             dtPhtable.PrimaryKey = new DataColumn[] { dtPhtable.Columns["stt_rec"] };
@@ -316,7 +314,6 @@ namespace PELDERIX.Business
 
            
 
-            DataSet dt = new DataSet();
             Sql.SQLRetrieve(Global.Public.cn, sql_1, "mfctpd1", ref data);
             dtCttable = data.Tables["mfctpd1"];
             

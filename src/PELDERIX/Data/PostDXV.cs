@@ -14,7 +14,7 @@ namespace PELDERIX.Data
         {
             // A null voucher ID becomes an empty string. Single quotes are doubled so the ID stays
             // inside the SQL string literal.
-            string voucherId = (Convert.ToString(voucherlib.voucherlib.curVoucherID) ?? "").Replace("'", "''");
+            string voucherId = (voucherlib.voucherlib.curVoucherID ?? "").Replace("'", "''");
             FA.Global.Sql.SQLExecute(FA.Global.Public.cn, $"SELECT postdxv('{voucherId}')");
         }
     }
