@@ -39,7 +39,7 @@ namespace voucher
             return FA.Global.Public.Get_Bool(FA.Global.Sql.SQLExecuteScalar(FA.Global.Public.cn, _sql));
         }
 
-        #region XửLý Các Mã CâU TRÚC
+        #region Xử lý các mã cấu trúc
 
         /// <summary>
         /// Rebuilds the component lines of one product row from the active records of structure
